@@ -1,0 +1,90 @@
+using System.Linq;
+using System.Collections.Generic;
+using Android.App;
+using Android.Graphics;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using SELDEBEXGestaoCore.DTO;
+using CyvoVia.EnumsDroid;
+
+namespace CyvoVia.Interface.Fragments
+{
+    public class AdapterRelSexo : RecyclerView.Adapter
+    {
+        List<ItemRelatorioDTO> lItensRelSexo = new List<ItemRelatorioDTO>();
+        private Activity ma;
+        private EnumTipoEventoMotivoCH enumTipoTela;
+        public static FiltroRelatorioDTO filtro;
+        public AdapterRelSexo(List<ItemRelatorioDTO> itensRelSexo, Activity ma, EnumTipoEventoMotivoCH enumTipoTela, FiltroRelatorioDTO _filtro)
+        {
+            lItensRelSexo = itensRelSexo;
+            this.ma = ma;
+            this.enumTipoTela = enumTipoTela;
+            filtro = _filtro;
+        }
+
+        public override int ItemCount => lItensRelSexo.Count();
+
+        public void AtualizaLista(List<ItemRelatorioDTO> itensRelSexo, Activity ma)
+        {
+            this.lItensRelSexo = itensRelSexo;
+            this.ma = ma;
+            NotifyDataSetChanged();
+        }
+        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
+        {
+            var item = holder as RelSexoViewHolder;
+            item.txtNome.Text = lItensRelSexo[position].Nome;
+            item.txtPercentual.Text = lItensRelSexo[position].GetPercentualComValor();
+            Color cor = new Color(lItensRelSexo[position].CorR, lItensRelSexo[position].CorG, lItensRelSexo[position].CorB);
+            item.txtNome.SetTextColor(cor);
+            item.txtPercentual.SetTextColor(cor);
+            if (lItensRelSexo[position].Valor == 0)
+            {
+                item.btnGravidade.Visibility = ViewStates.Invisible;
+                item.btnTipoSocorro.Visibility = ViewStates.Invisible;
+            }
+            else
+            {
+                item.btnGravidade.SetOnClickListener(new ClickListener(lItensRelSexo[position], ma, EnumTipoEventoMotivoCH.gravidade));
+                item.btnTipoSocorro.SetOnClickListener(new ClickListener(lItensRelSexo[position], ma, EnumTipoEventoMotivoCH.tipoSocorro));
+            }
+        }
+
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
+        {
+            View itemView = LayoutInflater.From(parent.Context).
+                        Inflate(Resource.Layout.item_rel_sexo, parent, false);
+            return new RelSexoViewHolder(itemView);
+        }
+        #region Botoes
+        class ClickListener : Java.Lang.Object, View.IOnClickListener
+        {
+            ItemRelatorioDTO info;
+            Activity ma;
+            EnumTipoEventoMotivoCH tipoEventoClique;
+            public ClickListener(ItemRelatorioDTO _info, Activity _ma, EnumTipoEventoMotivoCH tipoEventoClique)
+            {
+                info = _info;
+                ma = _ma;
+                this.tipoEventoClique = tipoEventoClique;
+            }
+            public void OnClick(View v)
+            {
+                switch (tipoEventoClique)
+                {
+                    case EnumTipoEventoMotivoCH.gravidade:
+                        filtro.Sexo = info.Codigo;
+                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.conteudo_principal, new RelGravidadeFragment(filtro), Resource.Animation.animation_slide_left_input, RelGravidadeFragment.TAG);
+                        break;
+                    case EnumTipoEventoMotivoCH.tipoSocorro:
+                        filtro.Sexo = info.Codigo;
+                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.conteudo_principal, new RelTipoSocorroFragment(filtro), Resource.Animation.animation_slide_left_input, RelTipoSocorroFragment.TAG);
+                        break;
+                }
+            }
+        }
+        #endregion
+    }
+}

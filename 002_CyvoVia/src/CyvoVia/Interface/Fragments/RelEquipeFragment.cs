@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Android.App;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Views;
+using Android.Widget;
+using Microcharts;
+using Microcharts.Droid;
+using SELDEBEXGestaoCore.DTO;
+using SELDEBEXGestaoCore.Exceptions;
+using CyvoVia.FacadeStub;
+using CyvoVia.Implementations;
+using SkiaSharp;
+using static CyvoVia.EnumsDroid.EnumTipoEventoMotivoCH;
+using static CyvoVia.FacadeStub.StubRelatorios;
+using static Utils.Interface.FramgentHandlers;
+using static Utils.Mensagem;
+
+namespace CyvoVia.Interface.Fragments
+{
+    public class RelEquipeFragment : Fragment
+    {
+        public const string TAG = "RelatorioEquipe";
+        private const string permissaoException = "As informações foram alteradas. Atualiza a página.";
+
+        View view;
+        TextView txtMesAno, txtTotal, txtTitulo;
+        ChartView chartView;
+        RecyclerView rcvRelMETipoEquipe;
+        LinearLayoutManager mLayoutManager;
+        AdapterRelatorioDecisao adapter;
+        BackgroundTask btRelEquipe;
+        FiltroRelatorioDTO filtro;
+
+        RelatorioRespostaDTO dadosRelEquipe = new RelatorioRespostaDTO();
+
+        public RelEquipeFragment(FiltroRelatorioDTO _filtro)
+        {
+            filtro = new FiltroRelatorioDTO(_filtro);
+        }
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+        }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+
+            view = inflater.Inflate(Resource.Layout.layout_relatorio, null);
+
+            txtMesAno = view.FindViewById<TextView>(Resource.Id.txtMesAno);
+            txtTotal = view.FindViewById<TextView>(Resource.Id.txtTotal);
+            txtTitulo = view.FindViewById<TextView>(Resource.Id.txtTitulo);
+
+            txtTitulo.Text = GetString(Resource.String.relatorio_mes_equipe);
+
+            chartView = view.FindViewById<ChartView>(Resource.Id.chartView);
+            InicializaChart();
+
+            rcvRelMETipoEquipe = view.FindViewById<RecyclerView>(Resource.Id.rcvRelatorio);
+            mLayoutManager = new LinearLayoutManager(Activity);
+            rcvRelMETipoEquipe.SetLayoutManager(mLayoutManager);
+            rcvRelMETipoEquipe.HasFixedSize = true;
+            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            rcvRelMETipoEquipe.AddItemDecoration(itemDecoration);
+
+
+            adapter = new AdapterRelatorioDecisao(new List<ItemRelatorioDTO>());
+            rcvRelMETipoEquipe.SetAdapter(adapter);
+            CarregaRelatorio();
+
+            return view;
+        }
+
+
+        private float GetNativeSize(float size)
+        {
+            var metrics = Android.App.Application.Context.Resources.DisplayMetrics;
+            return Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, size, metrics);
+        }
+
+        private void InicializaChart()
+        {
+            var chart = new DonutChart
+            {
+                LabelTextSize = GetNativeSize(12),
+                Margin = GetNativeSize(10),
+                HoleRadius = 0.45F,
+                Entries = new Entry[]
+                {
+                }
+            };
+
+            chartView.Chart = chart;
+
+        }
+
+
+        private void CarregaRelatorio()
+        {
+            try
+            {
+                if (btRelEquipe != null && btRelEquipe.IsActive)
+                    btRelEquipe.Interrupt();
+
+                btRelEquipe = new BackgroundTask(Activity, true, PreExecute, RunInBackGround, PostExecute, OnCancel, OnError, OnValidationException, OnCredencialException, OnPermissaoException);
+                btRelEquipe.Execute();
+
+            }
+            catch (ValidationException vex)
+            {
+                //exceções foram tratadas pelo modelo
+            }
+            catch (CredencialException cex)
+            {
+                //exceções foram tratadas pelo modelo
+            }
+            catch (PermissaoException pex)
+            {
+                //exceções foram tratadas pelo modelo
+            }
+            catch (Exception ex)
+            {
+                if (!StubUtilidades.AppEmProducao()) Erro(ex.ToString());
+            }
+
+
+        }
+
+        private void OnError(string msg)
+        {
+            if (!StubUtilidades.AppEmProducao())
+                this.Activity.RunOnUiThread(() => Aviso(msg));
+        }
+        private void OnValidationException(string msg)
+        {
+            this.Activity.RunOnUiThread(() => Dialogs.AlertaSimples(this.Activity, msg));
+        }
+        private void OnPermissaoException(string msg)
+        {
+            this.Activity.RunOnUiThread(() => Dialogs.AlertaSimples(this.Activity, msg));
+        }
+        private void OnCredencialException(string msg)
+        {
+            LogOff(msg);
+        }
+
+        private void PreExecute()
+        {
+        }
+
+        private void RunInBackGround(CancellationToken obj)
+        {
+            dadosRelEquipe = StubRelatorios.RelMissoesPorEquipe(filtro);
+        }
+        private void GeraGrafico()
+        {
+            List<Entry> entries = new List<Entry>();
+            var total = 0;
+            if (dadosRelEquipe != null && dadosRelEquipe.Resposta?.Length > 0)
+            {
+                foreach (var item in dadosRelEquipe.Resposta)
+                {
+                    entries.Add(new Entry((float)item.Percentual)
+                    {
+                        Color = SKColor.Parse(item.Cor)
+
+                    });
+                    total += item.Valor;
+                }
+
+                adapter.AtualizaLista(dadosRelEquipe.Resposta.ToList());
+                txtTotal.Text = "Total: " + total.ToString();
+                chartView.Chart.Entries = entries.ToArray();
+                txtMesAno.Text = filtro.MesAno;
+            }
+            else
+            {
+                txtTotal.Text = "Total: 0000";
+            }
+
+        }
+
+        private void PostExecute()
+        {
+            this.Activity.RunOnUiThread(() =>
+            {
+                GeraGrafico();
+            });
+        }
+
+        private void OnCancel()
+        {
+            this.Activity.RunOnUiThread(() =>
+            {
+                Aviso(this.Activity.GetString(Resource.String.cancelado));
+            });
+        }
+
+        private void LogOff(string msg)
+        {
+            StubCredencial.Logoff();
+            this.Activity.RunOnUiThread(() =>
+            {
+                ResolveChamadaFragment(this.Activity, Resource.Id.flInterface, new LoginFragment(msg), Resource.Animation.fade_in, LoginFragment.TAG);
+            });
+        }
+    }
+}

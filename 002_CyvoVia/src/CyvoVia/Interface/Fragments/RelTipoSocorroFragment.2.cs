@@ -1,0 +1,228 @@
+using Android.App;
+using Android.OS;
+using Android.Support.V7.Widget;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Microcharts;
+using Microcharts.Droid;
+using SELDEBEXGestaoCore.DTO;
+using SELDEBEXGestaoCore.Exceptions;
+using CyvoVia.EnumsDroid;
+using CyvoVia.FacadeStub;
+using CyvoVia.Implementations;
+using CyvoVia.Interface.Fragments.Adapters;
+using SkiaSharp;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using static Android.Support.V7.Widget.RecyclerView;
+
+
+namespace CyvoVia.Interface.Fragments
+{
+    public class RelTipoSocorroFragment : Fragment
+    {
+        View view;
+        TextView txtMesAno;
+        TextView txtTotal;
+        TextView txtTitulo;
+        ChartView chartView;
+
+        private RecyclerView rcvRelTipoSocorro;
+        private RecyclerView.LayoutManager mLayoutManager;
+        private AdapterTipoSocorro adapter;
+
+        private BackgroundTask btRelTipoSocorro;
+
+        private FiltroRelatorioDTO filtro;
+
+        private RelatorioRespostaDTO dadosRelTipoSocorro = new RelatorioRespostaDTO();
+        
+        public const string TAG = "RelatorioTipoSocorro";
+        
+        bool primeriaVez;
+
+        const string permissaoException = "As informações foram alteradas. Atualiza a página.";
+
+        public RelTipoSocorroFragment(FiltroRelatorioDTO filtro)
+        {
+            this.filtro = new FiltroRelatorioDTO(filtro);
+        }
+
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+        }
+
+        float GetNativeSize(float size)
+        {
+            var metrics = Application.Context.Resources.DisplayMetrics;
+            return TypedValue.ApplyDimension(ComplexUnitType.Dip, size, metrics);
+        }
+
+        void InicializaChart()
+        {
+            var donutChart = new DonutChart { LabelTextSize = GetNativeSize(12), Margin = GetNativeSize(10), HoleRadius = 0.45f, Entries = new Microcharts.Entry[] { } };
+            chartView.Chart = donutChart;
+        }
+
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            base.OnCreateView(inflater, container, savedInstanceState);
+            view = inflater.Inflate(Resource.Layout.tela_ranking, null);
+
+            txtMesAno = view.FindViewById<TextView>(Resource.Id.txtMesAno);
+            txtTotal = view.FindViewById<TextView>(Resource.Id.txtTotal);
+            txtTitulo = view.FindViewById<TextView>(Resource.Id.txtTitulo);
+            txtTitulo.Text = GetString(Resource.String.tituloRelatorioTipoSocorro);
+
+            chartView = view.FindViewById<ChartView>(Resource.Id.chart_view_home);
+            InicializaChart();
+
+            rcvRelTipoSocorro = view.FindViewById<RecyclerView>(Resource.Id.rcvRanking);
+            mLayoutManager = new LinearLayoutManager(Activity);
+            rcvRelTipoSocorro.SetLayoutManager(mLayoutManager);
+            rcvRelTipoSocorro.HasFixedSize = true; //Tamanho do recyclerView é imutável
+
+            //Adiciona o divisor
+            DividerItemDecoration divider = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            rcvRelTipoSocorro.AddItemDecoration(divider);
+
+            adapter = new AdapterTipoSocorro(new List<ItemRelatorioDTO>(), Activity, EnumTipoEventoMotivoCH.tipoSocorro,  filtro);
+            rcvRelTipoSocorro.SetAdapter(adapter);
+
+            CarregaRelatorio();
+            primeriaVez = true;
+
+            return view;
+        }
+
+        private void CarregaRelatorio()
+        {
+            try
+            {
+                if (btRelTipoSocorro != null && btRelTipoSocorro.IsActive)
+                {
+                    btRelTipoSocorro.Interrupt();
+                }
+
+                btRelTipoSocorro = new BackgroundTask(Activity, true,
+                        new Action(PreExecute),
+                        new Action<CancellationToken>(RunInBackGround),
+                        new Action(PostExecute),
+                        new Action(OnCancel),
+                        new Action<string>(OnError),
+                        new Action<string>(OnValidationException),
+                        new Action<string>(OnCredencialException),
+                        new Action<string>(OnPermissaoException),
+                        "", 60000);
+
+                btRelTipoSocorro.Execute();
+            }
+            catch (ValidationException) { }
+            catch (CredencialException) { }
+            catch (PermissaoException) { }
+            catch (Exception ex)
+            {
+                if (!StubUtilidades.AppEmProducao())
+                {
+                    Utils.Mensagem.Erro(ex.ToString());
+                }
+            }
+        }
+
+        void OnError(string msg)
+        {
+            if (!StubUtilidades.AppEmProducao())
+            {
+                Activity.RunOnUiThread(() =>
+                {
+                    Utils.Mensagem.Aviso(msg);
+                });
+            }
+        }
+
+        void OnValidationException(string msg)
+        {
+            Activity.RunOnUiThread(() =>
+            {
+                Utils.Mensagem.Dialogs.AlertaSimples(Activity, msg);
+            });
+        }
+
+        void OnPermissaoException(string msg)
+        {
+            Activity.RunOnUiThread(() =>
+            {
+                Utils.Mensagem.Dialogs.AlertaSimples(Activity, msg);
+            });
+        }
+
+        void OnCredencialException(string msg)
+        {
+            LogOff(msg);
+        }
+
+        void PreExecute()
+        {
+        }
+
+        void RunInBackGround(CancellationToken obj)
+        {
+            dadosRelTipoSocorro = StubRelatorios.RelMissoesPorTipoSocorro(filtro);
+        }
+
+        void GeraGrafico()
+        {
+            List<Microcharts.Entry> entries = new List<Microcharts.Entry>();
+
+            int total = 0;
+            if (dadosRelTipoSocorro?.Resposta?.Length > 0)
+            {
+                foreach (var item in dadosRelTipoSocorro.Resposta)
+                {
+                    entries.Add(new Microcharts.Entry((float)item.Percentual)
+                    {
+                        Color = SKColor.Parse(item.Cor)
+                    });
+                    total += item.Valor;
+                }
+                adapter.AtualizaLista(dadosRelTipoSocorro.Resposta.ToList(), Activity);
+                txtTotal.Text = "Total: " + total;
+                chartView.Chart.Entries = entries.ToArray();
+                txtMesAno.Text = filtro.MesAno;
+            }
+            else
+            {
+                txtTotal.Text = "Total: 0000";
+            }
+        }
+
+        void PostExecute()
+        {
+            Activity.RunOnUiThread(() =>
+            {
+                GeraGrafico();
+            });
+        }
+
+        void OnCancel()
+        {
+            Activity.RunOnUiThread(() =>
+            {
+                Utils.Mensagem.Aviso(GetString(Resource.String.canceladoPeloUsuario));
+            });
+        }
+
+        void LogOff(string msg)
+        {
+            StubCredencial.Logoff();
+            Activity.RunOnUiThread(() =>
+            {
+                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.fragment_container, new LoginFragment(msg), Resource.Layout.tela_login, LoginFragment.TAG);
+            });
+        }
+    }
+}
