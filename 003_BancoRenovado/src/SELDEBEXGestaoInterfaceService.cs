@@ -6,6 +6,7 @@ namespace SELDEBEXGestaoInterfaceService
     using System.Runtime.Serialization;
     using V2_15_0_DataContracts = SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts;
     using V2_18_0_DataContracts = SELDEBEXGestaoInterfaceService.V2_18_0.DataContracts;
+    using SELDEBEXGestaoInterfaceService.V2_15_0;
 
     /// <summary>
     /// Cliente proxy para o serviço padrão de interface Web Service para o SELDEBEXGestao.

@@ -7,8 +7,8 @@ using SELDEBEXGestaoCore.Exceptions;
 using CyvoVia;
 using CyvoVia.FacadeStub;
 using CyvoVia.Interface.Fragments;
-using CyvoVia.Interface.Utils.Interface;
-using CyvoVia.Interface.Utils.Mensagem;
+using static Utils.Interface;
+using static Utils.Mensagem;
 using System;
 using System.Linq;
 
@@ -57,7 +57,7 @@ public class AmbulanciasCustomMarkerPopupAdapter : Java.Lang.Object, GoogleMap.I
             StubCredencial.Logoff();
             activity.RunOnUiThread(() => {
                 Dialogs.AlertaSimples(activity, cex.Message);
-                FramgentHandlers.ResolveChamadaFragment(activity, Resource.Id.content_frame, new LoginFragment(), Resource.Animation.anim_ltr_in, LoginFragment.TAG);                
+                FramgentHandlers.ResolveChamadaFragment(activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);                
             });
         }
         catch (PermissaoException)

@@ -10,26 +10,13 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Newtonsoft.Json;
-using SELDEBEXGestaoCore.BOs.HospitaisBO;
-using SELDEBEXGestaoCore.BOs.ViaturasBO;
-using SELDEBEXGestaoCore.DAOs.Hospitais;
-using SELDEBEXGestaoCore.DAOs.Viaturas;
 using SELDEBEXGestaoCore.DTO;
 using CyvoVia.Implementations;
 using CyvoVia.Interface.Fragments.Adapters;
-using CyvoVia.Models;
-using CyvoVia.StubConsultaAcessos;
-using CyvoVia.StubChamados;
-using CyvoVia.StubCredenciais;
-using CyvoVia.StubParametrizacaoDroid;
-using CyvoVia.StubUtilidades;
-using CyvoVia.Utils;
-using Android.Runtime;
-using CyvoVia.Utils.Interface;
+using Utils;
 using System.Security.Cryptography;
 using System.Text;
 using System.Timers;
-using CyvoVia.Interface.Android;
 using Android.Graphics;
 
 namespace CyvoVia.Interface.Fragments
@@ -340,7 +327,7 @@ namespace CyvoVia.Interface.Fragments
                     Activity.RunOnUiThread(() =>
                     {
                         Mensagem.Dialogs.AlertaSimples(Activity, msg);
-                        Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.frame_Regulacao, new LoginFragment(), Resource.Animation.mtrl_bottom_sheet_slide_in, LoginFragment.TAG);
+                        Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
                     });
                 }, (msg) =>
                 {

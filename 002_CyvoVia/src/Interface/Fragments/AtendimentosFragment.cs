@@ -20,7 +20,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Timers;
 using Utils;
-using Utils.Interface;
+using static Utils.Interface;
 using Android.Content;
 using Android.Support.V4.Content;
 
@@ -227,7 +227,7 @@ namespace CyvoVia.Interface.Fragments
             {
                 receiver = new AtendimentReceiver(this);
 
-                var filter = new IntentFilter(Utils.Atualizacao);
+                var filter = new IntentFilter(Utils.Utils.Atualizacao);
                 filter.Priority = 1000;
                 LocalBroadcastManager.GetInstance(this.Activity).RegisterReceiver(receiver, filter);
             }
@@ -444,7 +444,7 @@ namespace CyvoVia.Interface.Fragments
 
             Activity.RunOnUiThread(() =>
             {
-                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.conteudo_principal, new LoginFragment(msg), Resource.Layout.login, LoginFragment.TAG);
+                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
         /// <summary>
@@ -457,7 +457,7 @@ namespace CyvoVia.Interface.Fragments
 
             Activity.RunOnUiThread(() =>
             {
-                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.conteudo_principal, new MenuFragment(), Resource.Layout.menu, "Menu");
+                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, "Menu");
                 Utils.Ferramentas.EnviaBroadcast(7, msg);
             });
         }

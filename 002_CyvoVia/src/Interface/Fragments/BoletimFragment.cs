@@ -8,13 +8,10 @@ using Android.Views;
 using Android.Widget;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
-using CyvoVia.Business;
-using CyvoVia.Facade;
-using CyvoVia.Facade.Translate;
 using CyvoVia.FacadeStub;
 using CyvoVia.Implementations;
 using CyvoVia.Interface.Fragments.Adapters;
-using CyvoVia.Utils;
+using Utils;
 
 namespace CyvoVia.Interface.Fragments
 {
@@ -431,7 +428,7 @@ namespace CyvoVia.Interface.Fragments
         private void LogOff(string msg)
         {
             StubCredencial.Logoff();
-            this.Activity.RunOnUiThread(() => Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.frame_principal,
+            this.Activity.RunOnUiThread(() => Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
                                                                                 new LoginFragment(msg), Resource.String.char_empty, LoginFragment.TAG));
         }
 

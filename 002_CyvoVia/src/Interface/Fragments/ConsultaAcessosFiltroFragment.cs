@@ -4,11 +4,8 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using CyvoVia.Business;
-using CyvoVia.Facade;
-using CyvoVia.Facade.Translate;
 using CyvoVia.FacadeStub;
-using CyvoVia.Utils;
+using Utils;
 
 namespace CyvoVia.Interface.Fragments
 {
@@ -230,8 +227,8 @@ namespace CyvoVia.Interface.Fragments
                     Ferramentas.EnviaBroadcast(6);
 
                     // Carrega o menu principal
-                    Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.frame_principal,
-                                                    new MenuFragment(), Resource.String.nav_menu, MenuFragment.TAG);                
+                    Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
+                                                    new MenuFragment(), Resource.String.title_session_main, MenuFragment.TAG);                
             }
             catch (SELDEBEXGestaoCore.Exceptions.ValidationException exception)
             {

@@ -2,13 +2,11 @@ using Android.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SELDEBEXGestaoCore.BOs.Relatos;
 using SELDEBEXGestaoCore.DTO;
 using CyvoVia.EnumsDroid;
-using CyvoVia.Interface.Dialogs;
 using CyvoVia.Interface.Fragments;
-using CyvoVia.Utils;
-using CyvoVia.Utils.Interface;
+using Utils;
+using static Utils.Interface;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -104,12 +102,12 @@ namespace CyvoVia.Interface.Fragments
                 switch (tipoEventoClique)
                 {
                     case EnumTipoEventoMotivoCH.sexo:
-                        filtro.Gravidade = info.Codigo;
-                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.frame_Relatorio, new RelSexoFragment(filtro), Resource.Animation.mtrl_bottom_sheet_slide_in, "RelatorioSexo");
+                        filtro = new FiltroRelatorioDTO(filtro) { Gravidade = info.Codigo };
+                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, "RelatorioSexo");
                         break;
                     case EnumTipoEventoMotivoCH.tipoSocorro:
-                        filtro.Gravidade = info.Codigo;
-                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.frame_Relatorio, new RelTipoSocorroFragment(filtro), Resource.Animation.mtrl_bottom_sheet_slide_in, "RelatorioTipoSocorro");
+                        filtro = new FiltroRelatorioDTO(filtro) { Gravidade = info.Codigo };
+                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, "RelatorioTipoSocorro");
                         break;
                     default:
                         break;

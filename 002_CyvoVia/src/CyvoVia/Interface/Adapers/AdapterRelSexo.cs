@@ -2,13 +2,10 @@ using Android.App;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
-using SELDEBEXGestaoCore.BOs.Relatos;
 using SELDEBEXGestaoCore.DTO;
 using CyvoVia.EnumsDroid;
-using CyvoVia.Interface.Dialogs;
 using CyvoVia.Interface.Fragments;
-using CyvoVia.Utils;
-using CyvoVia.Utils.Interface;
+using Utils;
 
 namespace CyvoVia.Interface.Fragments
 {

@@ -75,12 +75,12 @@ namespace CyvoVia.Interface.Fragments
                 switch (tipoEventoClique)
                 {
                     case EnumTipoEventoMotivoCH.gravidade:
-                        filtro.Sexo = info.Codigo;
-                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.conteudo_principal, new RelGravidadeFragment(filtro), Resource.Animation.animation_slide_left_input, RelGravidadeFragment.TAG);
+                        filtro = new FiltroRelatorioDTO(filtro) { Sexo = info.Codigo };
+                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, RelGravidadeFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.tipoSocorro:
-                        filtro.Sexo = info.Codigo;
-                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.conteudo_principal, new RelTipoSocorroFragment(filtro), Resource.Animation.animation_slide_left_input, RelTipoSocorroFragment.TAG);
+                        filtro = new FiltroRelatorioDTO(filtro) { Sexo = info.Codigo };
+                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, RelTipoSocorroFragment.TAG);
                         break;
                 }
             }

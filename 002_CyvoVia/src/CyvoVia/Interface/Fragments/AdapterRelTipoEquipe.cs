@@ -69,8 +69,8 @@ namespace CyvoVia.Interface.Fragments
             }
             public void OnClick(View v)
             {
-                filtro.EquipeMedicalizada = info.Codigo;
-                Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.conteudo_principal, new RelEquipeFragment(filtro), Resource.Animation.animation_slide_left_input, RelEquipeFragment.TAG);
+                filtro = new FiltroRelatorioDTO(filtro) { EquipeMedicalizada = info.Codigo };
+                Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelEquipeFragment(filtro), Resource.String.title_session_relatorios, RelEquipeFragment.TAG);
             }
         }
         #endregion

@@ -8,7 +8,7 @@ using Android.Views;
 using Android.Widget;
 using SELDEBEXGestaoCore.DTO;
 using CyvoVia.EnumsDroid;
-using Utils.Interface;
+using static Utils.Interface;
 
 namespace CyvoVia.Interface.Fragments
 {
@@ -88,12 +88,12 @@ namespace CyvoVia.Interface.Fragments
                 switch (tipoEventoClique)
                 {
                     case EnumTipoEventoMotivoCH.sexo:
-                        filtro.CodTipoSocorro = info.Codigo;
-                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.flInterface, new RelSexoFragment(filtro), 2131493000, RelSexoFragment.TAG);
+                        filtro = new FiltroRelatorioDTO(filtro) { CodTipoSocorro = info.Codigo };
+                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), 2131493000, RelSexoFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.gravidade:
-                        filtro.CodTipoSocorro = info.Codigo;
-                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.flInterface, new RelGravidadeFragment(filtro), 2131493000, RelGravidadeFragment.TAG);
+                        filtro = new FiltroRelatorioDTO(filtro) { CodTipoSocorro = info.Codigo };
+                        FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), 2131493000, RelGravidadeFragment.TAG);
                         break;
                 }
             }

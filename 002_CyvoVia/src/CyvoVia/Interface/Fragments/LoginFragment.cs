@@ -15,7 +15,6 @@ using CyvoVia.FacadeStub;
 using CyvoVia.Implementations;
 using CyvoVia.Interface.Activities;
 using Utils;
-using CyvoVia.Interface.Adapters;
 
 namespace CyvoVia.Interface.Fragments
 {

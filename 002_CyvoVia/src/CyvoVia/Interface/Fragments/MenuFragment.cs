@@ -50,7 +50,7 @@ namespace CyvoVia.Interface.Fragments
             {
                 receiver = new MenuReceiver(this);
                 
-                IntentFilter filter = new IntentFilter(Utils.Atualizacao);
+                IntentFilter filter = new IntentFilter(Utils.Utils.Atualizacao);
 
                 filter.Priority = 1000;
                 LocalBroadcastManager.GetInstance(Activity).RegisterReceiver(receiver, filter);

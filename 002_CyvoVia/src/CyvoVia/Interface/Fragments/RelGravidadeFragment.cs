@@ -207,7 +207,7 @@ namespace CyvoVia.Interface.Fragments
             StubCredencial.Logoff();
             this.Activity.RunOnUiThread(() =>
             {
-                ResolveChamadaFragment(this.Activity, Resource.Id.flInterface, new LoginFragment(msg), Resource.Animation.fade_in, LoginFragment.TAG);
+                ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
 
         }

@@ -213,7 +213,7 @@ namespace CyvoVia.Interface.Fragments
             StubCredencial.Logoff();
             Activity.RunOnUiThread(() =>
             {
-                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.fragment_container, new LoginFragment(msg), Resource.Layout.tela_login, LoginFragment.TAG);
+                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
     }

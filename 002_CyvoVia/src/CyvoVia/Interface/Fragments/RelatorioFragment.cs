@@ -96,12 +96,12 @@ namespace CyvoVia.Interface.Fragments
 
         private void BtnMotivoChamado_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.conteudo_principal, new RelMotivoCHFragment(filtro), Resource.Animation.animation_slide_left_input, RelMotivoCHFragment.TAG);
+            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelMotivoCHFragment(filtro), Resource.String.title_session_relatorios, RelMotivoCHFragment.TAG);
         }
 
         private void BtnTipoEquipe_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.conteudo_principal, new RelTipoEquipeFragment(filtro), Resource.Animation.animation_slide_left_input, RelTipoEquipeFragment.TAG);
+            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelTipoEquipeFragment(filtro), Resource.String.title_session_relatorios, RelTipoEquipeFragment.TAG);
         }
 
         void BtnPequisar_Click(object sender, System.EventArgs e)
@@ -282,7 +282,7 @@ namespace CyvoVia.Interface.Fragments
             StubCredencial.Logoff();
             Activity.RunOnUiThread(() =>
             {
-                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.conteudo_principal, new LoginFragment(msg), Resource.Animation.push_up_in, LoginFragment.TAG);
+                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
     }

@@ -9,7 +9,7 @@ using Android.Widget;
 using CyvoVia.FacadeStub;
 using CyvoVia.Implementations;
 using CyvoVia.Interface.Activities;
-using CyvoVia.Utils;
+using Utils;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
 using SELDEBEXGestaoCore.Utils.Enums;
@@ -97,7 +97,7 @@ namespace CyvoVia.Interface.Fragments
                 {
                     bt.Interrupt();
                 }
-                bt = new BackgroundTask(this, false,
+                bt = new BackgroundTask(Activity, false,
                delegate () { return; },
                delegate (CancellationToken ct)
                {
@@ -258,7 +258,7 @@ namespace CyvoVia.Interface.Fragments
             {
                 receiver = new AmbulanciasReceiver(this);
 
-                var filter = new IntentFilter(Utils.Atualizacao);
+                var filter = new IntentFilter(Utils.Utils.Atualizacao);
                 filter.Priority = 1000;
 
                 Android.Support.V4.Content.LocalBroadcastManager
@@ -461,7 +461,7 @@ namespace CyvoVia.Interface.Fragments
                             Activity.RunOnUiThread(() =>
                             {
                                 Mensagem.Dialogs.AlertaSimples(Activity, msg);
-                                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.MainContainer, new LoginFragment(), Resource.Menu.navigation_bottom_logon, LoginFragment.TAG);
+                                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
                             });
                         },
                delegate (String msg)
@@ -764,8 +764,8 @@ namespace CyvoVia.Interface.Fragments
         private void CmdFiltro_Click(object sender, EventArgs e)
         {
             var fragment = new AmbulanciasFiltroFragment();
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.MainContainer, fragment,
-                Resource.Menu.navigation_bottom_veiculo_operante, "AmbulanciasFiltro");
+            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, fragment,
+                Resource.String.title_session_ambulancias, "AmbulanciasFiltro");
         }
 
         public void OnMapReady(GoogleMap googleMap)

@@ -1,18 +1,15 @@
+using System.Collections.Generic;
 using Android.App;
 using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
 using SELDEBEXGestaoCore.DTO;
-using SELDEBEXGestaoCore.DTO.LannoRio;
 using CyvoVia.FacadeStub;
-using Java.Text;
 using CyvoVia.Implementations;
-using CyvoVia.Utils;
+using Utils;
 using SELDEBEXGestaoCore.Exceptions;
-using SELDEBEXGestaoCore.DTO.CCO_Novo;
 using Android.Content;
-using Android.Provider;
 using Android.Content.PM;
 using Android.Net;
 using Android.Graphics.Drawables;
@@ -27,6 +24,39 @@ namespace CyvoVia.Interface.Fragments.Adapters
         {
             txtNomePaciente = itemView.FindViewById<TextView>(Resource.Id.txtNomePaciente);
             llNomePaciente = itemView.FindViewById<LinearLayout>(Resource.Id.llNomePaciente);
+        }
+    }
+}
+
+namespace CyvoVia.Interface.Fragments.Adapters
+{
+    /// <summary>
+    /// Lista dos nomes dos pacientes de um chamado, para a escolha do paciente.
+    /// </summary>
+    public class AdapterRegulacaoNomePaciente : RecyclerView.Adapter
+    {
+        private List<string> lNomes;
+        private System.Action<int> escolhePaciente;
+
+        public override int ItemCount => lNomes.Count;
+
+        public AdapterRegulacaoNomePaciente(List<string> nomes, System.Action<int> escolhePaciente)
+        {
+            lNomes = nomes;
+            this.escolhePaciente = escolhePaciente;
+        }
+
+        public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
+        {
+            AdapterRegulacaoNomePacienteViewHolder linha = holder as AdapterRegulacaoNomePacienteViewHolder;
+            linha.txtNomePaciente.Text = lNomes[position];
+            linha.llNomePaciente.Click += (s, e) => escolhePaciente(position);
+        }
+
+        public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
+        {
+            View linhaLista = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_regulacao_nome_paciente, parent, false);
+            return new AdapterRegulacaoNomePacienteViewHolder(linhaLista);
         }
     }
 }

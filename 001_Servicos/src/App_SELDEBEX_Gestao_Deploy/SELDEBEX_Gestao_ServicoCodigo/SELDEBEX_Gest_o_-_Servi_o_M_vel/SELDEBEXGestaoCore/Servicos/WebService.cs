@@ -1,4 +1,6 @@
 using SELDEBEXGestaoInterfaceService;
+using V2_15_0 = SELDEBEXGestaoInterfaceService.V2_15_0;
+using V2_18_0 = SELDEBEXGestaoInterfaceService.V2_18_0;
 using System;
 using System.Collections.Generic;
 
