@@ -18,16 +18,17 @@ namespace SELDEBEXGestao.Tests
     public sealed class ServicoAberto : IDisposable
     {
         public readonly ServiceHost Host;
+        public readonly string Url;
         public readonly SELDEBEXGestaoConnectorWCF Conector;
 
         public ServicoAberto()
         {
             var livre = new TcpListener(IPAddress.Loopback, 0);
             livre.Start();
-            var url = $"http://localhost:{((IPEndPoint)livre.LocalEndpoint).Port}/SELDEBEXGestao";
+            Url = $"http://localhost:{((IPEndPoint)livre.LocalEndpoint).Port}/SELDEBEXGestao";
             livre.Stop();
-            Host = SELDEBEXGestaoServico.Programa.Iniciar(url);
-            Conector = new SELDEBEXGestaoConnectorWCF(url, "", "", 10, 10, 10, 10);
+            Host = SELDEBEXGestaoServico.Programa.Iniciar(Url);
+            Conector = new SELDEBEXGestaoConnectorWCF(Url, "", "", 10, 10, 10, 10);
         }
 
         public void Dispose() => Host.Close();
