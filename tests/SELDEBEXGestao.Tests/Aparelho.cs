@@ -2,6 +2,7 @@
 // pelo teste: a pasta do aparelho é nova a cada teste e o endereço do serviço vai pela configuração SELDEBEX_SERVICO.
 using System;
 using System.IO;
+using System.Linq;
 using Dispositivo;
 
 namespace SELDEBEXGestao.Tests
@@ -21,14 +22,17 @@ namespace SELDEBEXGestao.Tests
             Tela = telefone.Iniciar(this.pasta);
         }
 
-        /// <summary>Executa os comandos e espera o aplicativo terminar o trabalho em segundo plano.</summary>
+        /// <summary>Executa os comandos e espera o aplicativo terminar o trabalho em segundo plano; os avisos e arquivos
+        /// abertos (linhas ">> ") que um comando mostrou vêm antes da tela final.</summary>
         public string Faz(params string[] comandos)
         {
+            string avisos = "";
             foreach (string comando in comandos)
             {
                 Tela = telefone.Executar(comando);
+                avisos += string.Concat(Tela.Split('\n').Where(l => l.StartsWith(">> ")).Select(l => l + "\n"));
             }
-            Tela = telefone.Executar("wait");
+            Tela = avisos + telefone.Executar("wait");
             return Tela;
         }
 
