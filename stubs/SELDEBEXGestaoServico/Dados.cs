@@ -83,7 +83,7 @@ namespace SELDEBEXGestaoServico
 
     public class Posicao
     {
-        public int Grupo, Atendidas;
+        public int Grupo, Servico, Atendidas;
         public string Ramal, Agente, Usuario, Estacao, Telefone, Logado, UltimaAtendida;
         public int[] Cor, Fundo;
     }

@@ -229,12 +229,12 @@ namespace SELDEBEXGestaoServico
 
         public DCConsultaPosicoesAtendimento_V2_15_0 ConsultaPosicoesAtendimento_V2_15_0(DCCredencial c, int tipoGrupo) => Responde(() =>
         {
-            Autentica(c, Atendimentos);
+            var u = Autentica(c, Atendimentos);
             Grupo(tipoGrupo);
             var agora = DateTime.Now.TimeOfDay;
             return new DCConsultaPosicoesAtendimento_V2_15_0
             {
-                Posicoes = dados.Posicoes.Where(p => p.Grupo == tipoGrupo).Select(p => new DCConsultaPosicoesAtendimento_V2_15_0.InfoPosicao(
+                Posicoes = dados.Posicoes.Where(p => p.Grupo == tipoGrupo && u.Servicos.Contains(p.Servico)).Select(p => new DCConsultaPosicoesAtendimento_V2_15_0.InfoPosicao(
                     p.Ramal, p.Agente, p.Logado, p.Telefone, p.Usuario, p.Estacao, p.Atendidas.ToString(),
                     Duracao(agora - TimeSpan.Parse(p.UltimaAtendida)), Duracao(agora - TimeSpan.Parse(p.Logado)),
                     B(p.Cor, 0), B(p.Cor, 1), B(p.Cor, 2), B(p.Fundo, 0), B(p.Fundo, 1), B(p.Fundo, 2))).ToArray()
