@@ -56,6 +56,8 @@ namespace Utils
                 EsvaziaPilhaDeFragments(activity);
                 activity.Title = tituloPrincipal;
                 activity.FragmentManager.BeginTransaction().Replace(container, fragment, tag).Commit();
+                // A nova tela já recebe o broadcast enviado logo após a chamada (Atendimentos → menu, broadcast 7).
+                activity.FragmentManager.ExecutePendingTransactions();
             }
 
             /// <summary>
