@@ -38,7 +38,8 @@ namespace CyvoVia.FacadeStub
 
         #region Escopo escolhido
 
-        public static FiltroConsultaAcessosDTO FiltroConsultaAcessos => FacadeConsultaAcessos.FiltroConsultaAcessos;
+        /// <summary>Sem sessão (logoff de uma tela empilhada sobre o menu), um escopo vazio: o menu restaurado não tem botões.</summary>
+        public static FiltroConsultaAcessosDTO FiltroConsultaAcessos => FacadeConsultaAcessos.FiltroConsultaAcessos ?? new FiltroConsultaAcessosDTO();
 
         /// <summary>A tela de escopo tem escolha a oferecer (mostra o botão Filtro do menu).</summary>
         public static bool EhFiltroAtivo => FacadeConsultaAcessos.EhFiltroAtivo;
