@@ -120,9 +120,14 @@ namespace Android.Runtime
             }
         }
 
-        internal static bool Idle => queue.Count == 0 && !running && Volatile.Read(ref busy) <= 0;
+        // Work queued on the thread pool and not started yet (Mono's pool lists it); a starved pool starts it late.
+        static readonly MethodInfo queued = typeof(ThreadPool).GetMethod("GetQueuedWorkItems", BindingFlags.NonPublic | BindingFlags.Static);
 
-        // Waits until the UI queue is empty and no work started from the UI thread runs, for a steady 100 ms.
+        static bool PoolQueued => queued != null && ((System.Collections.IEnumerable)queued.Invoke(null, null)).GetEnumerator().MoveNext();
+
+        internal static bool Idle => queue.Count == 0 && !running && Volatile.Read(ref busy) <= 0 && !PoolQueued;
+
+        // Waits until the UI queue is empty and no work started from the UI thread runs or waits in the pool, for a steady 100 ms.
         internal static bool WaitIdle(int timeoutMs)
         {
             var clock = Stopwatch.StartNew();
