@@ -44,6 +44,7 @@ namespace CyvoVia.Interface.Fragments
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             base.OnCreateView(inflater, container, savedInstanceState);
+            if (view != null) return view;
             view = inflater.Inflate(Resource.Layout.FragmentRelatorioDecisao, null);
             txtMesAno = view.FindViewById<TextView>(Resource.Id.txtMesAno);
             edtxMesAno = view.FindViewById<EditText>(Resource.Id.edtxMesAno);
@@ -126,9 +127,9 @@ namespace CyvoVia.Interface.Fragments
                    OnCancel, OnError, OnValidationException, OnCredencialException, OnPermissaoException, "");
                 btRelDecisao.Execute();
             }
-            catch (ValidationException)
+            catch (ValidationException ex)
             {
-
+                OnValidationException(ex.Message);
             }
             catch (CredencialException)
             {
