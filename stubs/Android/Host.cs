@@ -123,6 +123,7 @@ namespace Android.Runtime
         internal static bool Idle => queue.Count == 0 && !running && Volatile.Read(ref busy) <= 0;
 
         // Waits until the UI queue is empty and no work started from the UI thread runs, for a steady 100 ms.
+        // Work the UI thread queued to a busy pool counts only once it starts: a probe queued after it (FIFO) must run first.
         internal static bool WaitIdle(int timeoutMs)
         {
             var clock = Stopwatch.StartNew();
@@ -130,7 +131,15 @@ namespace Android.Runtime
             while (clock.ElapsedMilliseconds < timeoutMs)
             {
                 quiet = Idle ? quiet + 1 : 0;
-                if (quiet >= 10) return true;
+                if (quiet >= 10)
+                {
+                    var probe = new ManualResetEventSlim();
+                    ThreadPool.UnsafeQueueUserWorkItem(_ => probe.Set(), null);
+                    if (!probe.Wait(Math.Max(0, timeoutMs - (int)clock.ElapsedMilliseconds))) break;
+                    Thread.Sleep(10);
+                    if (Idle) return true;
+                    quiet = 0;
+                }
                 Thread.Sleep(10);
             }
             return false;
