@@ -8,7 +8,8 @@ namespace CyvoVia.Implementations
 {
     /// <summary>
     /// Executa uma tarefa em segundo plano: ações antes (na thread da tela), a tarefa (com tempo limite)
-    /// e, ao final, a ação de conclusão ou a de cada tipo de exceção, postadas na thread da tela.
+    /// e, ao final, a ação de conclusão ou a de cada tipo de exceção (das ações antes ou da tarefa),
+    /// postadas na thread da tela.
     /// </summary>
     public class BackgroundTask
     {
@@ -67,17 +68,17 @@ namespace CyvoVia.Implementations
                 progresso = ProgressDialog.Show(activity, null, mensagem);
             }
 
+            Task tarefa;
             try
             {
                 preExecuteActions?.Invoke();
+                tarefa = Task.Run(() => runInBackgroundActions(ct));
             }
-            catch
+            catch (Exception ex)
             {
-                Encerra();
-                throw;
+                tarefa = Task.FromException(ex);
             }
 
-            Task tarefa = Task.Run(() => runInBackgroundActions(ct));
             Task.WhenAny(tarefa, Task.Delay(Timeout.Infinite, ct)).ContinueWith(t => Conclui(tarefa));
         }
 

@@ -127,9 +127,9 @@ namespace CyvoVia.Interface.Fragments
                    OnCancel, OnError, OnValidationException, OnCredencialException, OnPermissaoException, "");
                 btRelDecisao.Execute();
             }
-            catch (ValidationException ex)
+            catch (ValidationException)
             {
-                OnValidationException(ex.Message);
+
             }
             catch (CredencialException)
             {
