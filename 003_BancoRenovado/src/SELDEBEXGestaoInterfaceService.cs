@@ -126,6 +126,24 @@ namespace SELDEBEXGestaoInterfaceService
             }
             return rp;
         }
+        /// <summary>
+        /// Executa a chamada no cliente proxy e fecha o cliente em seguida; se a chamada falhar, o canal é abortado.
+        /// </summary>
+        private static TRetorno Executa<TCliente, TRetorno>(TCliente rp, Func<TCliente, TRetorno> chamada)
+        {
+            ICommunicationObject canal = (ICommunicationObject)rp;
+            try
+            {
+                TRetorno retorno = chamada(rp);
+                canal.Close();
+                return retorno;
+            }
+            catch
+            {
+                canal.Abort();
+                throw;
+            }
+        }
         internal System.ServiceModel.Channels.Binding GetBinding()
         {
             System.ServiceModel.Channels.Binding binding = null;
@@ -176,7 +194,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// </returns>
         public string VersaoServico()
         {
-            return GetTransactionService().VersaoServico();
+            return Executa(GetTransactionService(), rp => rp.VersaoServico());
         }
 
         /// <summary>
@@ -206,7 +224,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Response of the process</returns>
         public V2_12_10.DataContracts.DCTesteLogin TesteLogin(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return GetTransactionService_V2_12_10().TesteLogin(loginInfo);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.TesteLogin(loginInfo));
         }
 
         /// <summary>
@@ -217,7 +235,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Lista de chamados</returns>
         public V2_12_10.DataContracts.DCConsultaChamados ConsultaChamados(V2_12_10.DataContracts.DCLogin loginInfo, V2_12_10.DataContracts.DCConsultaChamados.FiltroChamados filtro)
         {
-            return GetTransactionService_V2_12_10().ConsultaChamados(loginInfo, filtro);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaChamados(loginInfo, filtro));
         }
 
         /// <summary>
@@ -227,7 +245,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Lista atributos</returns>
         public V2_12_10.DataContracts.DCConsultaFiltrosEquipes ConsultaFiltrosEquipes(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return GetTransactionService_V2_12_10().ConsultaFiltrosEquipes(loginInfo);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaFiltrosEquipes(loginInfo));
         }
 
         /// <summary>
@@ -238,7 +256,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Lista de equipes</returns>
         public V2_12_10.DataContracts.DCConsultaEquipes ConsultaEquipes(V2_12_10.DataContracts.DCLogin loginInfo, V2_12_10.DataContracts.DCConsultaEquipes.FiltroEquipes filtro)
         {
-            return GetTransactionService_V2_12_10().ConsultaEquipes(loginInfo, filtro);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaEquipes(loginInfo, filtro));
         }
 
         /// <summary>
@@ -249,7 +267,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Detalhes da equipe</returns>
         public V2_12_10.DataContracts.DCConsultaDetalhesEquipes ConsultaDetalhesEquipes(V2_12_10.DataContracts.DCLogin loginInfo, int CodigoEquipe)
         {
-            return GetTransactionService_V2_12_10().ConsultaDetalhesEquipes(loginInfo, CodigoEquipe);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaDetalhesEquipes(loginInfo, CodigoEquipe));
         }
 
         /// <summary>
@@ -260,7 +278,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Resposta da consulta</returns>
         public V2_12_10.DataContracts.DCConsultaFilaLigacoes ConsultaFilaLigacoes(V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
         {
-            return GetTransactionService_V2_12_10().ConsultaFilaLigacoes(loginInfo, tipoGrupo);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaFilaLigacoes(loginInfo, tipoGrupo));
         }
 
         /// <summary>
@@ -270,7 +288,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Resposta da consulta</returns>
         public V2_12_10.DataContracts.DCConsultaParametrizacao ConsultaParametrizacao(V2_12_10.DataContracts.DCLogin loginInfo)
         {
-            return GetTransactionService_V2_12_10().ConsultaParametrizacao(loginInfo);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaParametrizacao(loginInfo));
         }
 
         /// <summary>
@@ -281,7 +299,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns>Resposta da consulta</returns>
         public V2_12_10.DataContracts.DCConsultaPosicoesAtendimento ConsultaPosicoesAtendimento(V2_12_10.DataContracts.DCLogin loginInfo, int tipoGrupo)
         {
-            return GetTransactionService_V2_12_10().ConsultaPosicoesAtendimento(loginInfo, tipoGrupo);
+            return Executa(GetTransactionService_V2_12_10(), rp => rp.ConsultaPosicoesAtendimento(loginInfo, tipoGrupo));
         }
 
         /// <summary>
@@ -311,7 +329,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCTesteCredenciais TesteCredenciais(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return GetTransactionService_V2_15_0().TesteCredenciais(credencial);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.TesteCredenciais(credencial));
         }
 
         /// <summary>
@@ -321,7 +339,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 ConsultaParametrizacao_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return GetTransactionService_V2_15_0().ConsultaParametrizacao_V2_15_0(credencial);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaParametrizacao_V2_15_0(credencial));
         }
 
         /// <summary>
@@ -331,7 +349,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaAcessos ConsultaAcessos(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return GetTransactionService_V2_15_0().ConsultaAcessos(credencial);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaAcessos(credencial));
         }
 
         /// <summary>
@@ -341,7 +359,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 ConsultaFiltrosEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial)
         {
-            return GetTransactionService_V2_15_0().ConsultaFiltrosEquipes_V2_15_0(credencial);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaFiltrosEquipes_V2_15_0(credencial));
         }
 
         /// <summary>
@@ -353,7 +371,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 ConsultaEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0.FiltroEquipes filtro)
         {
-            return GetTransactionService_V2_15_0().ConsultaEquipes_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaEquipes_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -364,7 +382,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 ConsultaDetalhesEquipes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoEquipe)
         {
-            return GetTransactionService_V2_15_0().ConsultaDetalhesEquipes_V2_15_0(credencial, codigoEquipe);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaDetalhesEquipes_V2_15_0(credencial, codigoEquipe));
         }
 
         /// <summary>
@@ -375,7 +393,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 ConsultaFilaLigacoes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo)
         {
-            return GetTransactionService_V2_15_0().ConsultaFilaLigacoes_V2_15_0(credencial, tipoGrupo);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaFilaLigacoes_V2_15_0(credencial, tipoGrupo));
         }
 
         /// <summary>
@@ -386,7 +404,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 ConsultaPosicoesAtendimento_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo)
         {
-            return GetTransactionService_V2_15_0().ConsultaPosicoesAtendimento_V2_15_0(credencial, tipoGrupo);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaPosicoesAtendimento_V2_15_0(credencial, tipoGrupo));
         }
 
         /// <summary>
@@ -398,7 +416,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 ConsultaChamados_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCConsultaChamados_V2_15_0.FiltroChamados filtro)
         {
-            return GetTransactionService_V2_15_0().ConsultaChamados_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaChamados_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -409,7 +427,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 ConsultaDetalhesChamado_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoChamado)
         {
-            return GetTransactionService_V2_15_0().ConsultaDetalhesChamado_V2_15_0(credencial, codigoChamado);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaDetalhesChamado_V2_15_0(credencial, codigoChamado));
         }
 
         /// <summary>
@@ -421,7 +439,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 ConsultaQuantidadeBoletins_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().ConsultaQuantidadeBoletins_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaQuantidadeBoletins_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -435,7 +453,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 ConsultaBoletins_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro, int registroInicial, int registroFinal)
         {
-            return GetTransactionService_V2_15_0().ConsultaBoletins_V2_15_0(credencial, escopo, filtro, registroInicial, registroFinal);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.ConsultaBoletins_V2_15_0(credencial, escopo, filtro, registroInicial, registroFinal));
         }
 
         /// <summary>
@@ -446,7 +464,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 DownloadBoletim_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, int codigoPaciente)
         {
-            return GetTransactionService_V2_15_0().DownloadBoletim_V2_15_0(credencial, codigoPaciente);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.DownloadBoletim_V2_15_0(credencial, codigoPaciente));
         }
 
         /// <summary>
@@ -458,7 +476,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelTotalAtendimentos_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelTotalAtendimentos_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelTotalAtendimentos_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -470,7 +488,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelDecisoes_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelDecisoes_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelDecisoes_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -482,7 +500,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoEquipe_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorTipoEquipe_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorTipoEquipe_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -494,7 +512,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorEquipe_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorEquipe_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorEquipe_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -506,7 +524,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorMotivo_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorMotivo_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorMotivo_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -518,7 +536,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoSocorro_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorTipoSocorro_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorTipoSocorro_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -530,7 +548,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorSexo_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorSexo_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorSexo_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -542,7 +560,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorGravidade_V2_15_0(V2_15_0.DataContracts.DCCredencial credencial, V2_15_0.DataContracts.DCEscopo escopo, V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro)
         {
-            return GetTransactionService_V2_15_0().RelMissoesPorGravidade_V2_15_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_15_0(), rp => rp.RelMissoesPorGravidade_V2_15_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -574,7 +592,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 ConsultaEquipes_V2_18_0(V2_15_0.DataContracts.DCCredencial credencial, V2_18_0.DataContracts.DCEscopo_V2_18_0 escopo, V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0.FiltroEquipes filtro)
         {
-            return GetTransactionService_V2_18_0().ConsultaEquipes_V2_18_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_18_0(), rp => rp.ConsultaEquipes_V2_18_0(credencial, escopo, filtro));
         }
 
         /// <summary>
@@ -586,7 +604,7 @@ namespace SELDEBEXGestaoInterfaceService
         /// <returns></returns>
         public V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 ConsultaChamados_V2_18_0(V2_15_0.DataContracts.DCCredencial credencial, V2_18_0.DataContracts.DCEscopo_V2_18_0 escopo, V2_15_0.DataContracts.DCConsultaChamados_V2_15_0.FiltroChamados filtro)
         {
-            return GetTransactionService_V2_18_0().ConsultaChamados_V2_18_0(credencial, escopo, filtro);
+            return Executa(GetTransactionService_V2_18_0(), rp => rp.ConsultaChamados_V2_18_0(credencial, escopo, filtro));
         }
     }
 }
