@@ -61,6 +61,7 @@ namespace Android.Support.V7.Widget
                     if (i < holders.Count) holders[i] = created; else holders.Add(created);
                 }
                 holders[i].ItemView.ParentGroup?.RemoveView(holders[i].ItemView);
+                holders[i].AdapterPosition = i;
                 adapter.OnBindViewHolder(holders[i], i);
                 AddView(holders[i].ItemView);
             }
@@ -86,6 +87,9 @@ namespace Android.Support.V7.Widget
             }
 
             public View ItemView { get; }
+
+            // The item's position in the adapter, as of its last bind.
+            public int AdapterPosition { get; internal set; } = -1;
         }
 
         public abstract class LayoutManager : Java.Lang.Object { }

@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Android.Support.V7.Widget;
 using Dispositivo;
 
 namespace SELDEBEXGestao.Tests
@@ -41,6 +42,15 @@ namespace SELDEBEXGestao.Tests
         {
             Faz($"type editTextUser {usuario}", $"type editTextPass {senha}", "tap cmdLogin");
             return servico == null ? Tela : Faz($"tap {servico}", $"tap {regiao}", "tap filtro_acessos_fragment_OK");
+        }
+
+        /// <summary>Lista fora da tela com o adaptador do aplicativo; as linhas se ligam no próximo Faz.</summary>
+        public static RecyclerView Lista(RecyclerView.Adapter adapter)
+        {
+            var lista = new RecyclerView(Android.App.Application.Context);
+            lista.SetLayoutManager(new LinearLayoutManager(Android.App.Application.Context));
+            lista.SetAdapter(adapter);
+            return lista;
         }
 
         /// <summary>Desliga e liga de novo o telefone, com a mesma pasta do aparelho.</summary>

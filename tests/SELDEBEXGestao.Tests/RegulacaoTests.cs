@@ -1,6 +1,8 @@
 // Regulação (issue 7): chamados em aberto e detalhes do chamado, pelo telefone substituto contra o serviço substituto.
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using CyvoVia.Interface.Fragments.Adapters;
 using Xunit;
 
 namespace SELDEBEXGestao.Tests
@@ -52,6 +54,22 @@ namespace SELDEBEXGestao.Tests
                 tela = fone.Faz("back");
                 Assert.Contains("radioSocorro: RadioButton (o)", tela);
                 Assert.Contains("5101 5102 5104", Chamados(tela));
+            }
+        }
+
+        [Fact]
+        public void NomesReligadosUmToqueEscolheUmaVezOPacienteDaLinha()
+        {
+            using (var fone = new Aparelho(servico))
+            {
+                var escolhidos = new List<int>();
+                var adapter = new AdapterRegulacaoNomePaciente(new List<string> { "Lucas Ferreira", "Bianca Ferreira" }, escolhidos.Add);
+                var lista = Aparelho.Lista(adapter);
+                fone.Faz();
+                adapter.NotifyDataSetChanged();
+                fone.Faz();
+                lista.GetChildAt(1).PerformClick();
+                Assert.Equal(new[] { 1 }, escolhidos);
             }
         }
 

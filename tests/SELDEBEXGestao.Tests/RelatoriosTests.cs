@@ -1,4 +1,13 @@
 // Relatórios: decisões do mês e o detalhamento por motivo e sexo, pelo telefone substituto contra o serviço substituto.
+using System.Collections.Generic;
+using System.Linq;
+using Android.Views;
+using Android.Widget;
+using CyvoVia;
+using CyvoVia.EnumsDroid;
+using CyvoVia.Interface.Fragments;
+using SELDEBEXGestaoCore.DTO;
+using SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts;
 using Xunit;
 
 namespace SELDEBEXGestao.Tests
@@ -44,6 +53,34 @@ namespace SELDEBEXGestao.Tests
 
                 Assert.Equal(motivo, fone.Faz("back"));
                 Assert.Equal(mes, fone.Faz("back"));
+            }
+        }
+
+        static List<ItemRelatorioDTO> Itens(int valor) =>
+            new List<ItemRelatorioDTO> { new ItemRelatorioDTO(new DCRelatoriosResposta_V2_15_0.ItemRelatorio { Codigo = 1, Nome = "Clínico", Valor = valor }) };
+
+        [Fact]
+        public void LinhaDeItemZeradoReaproveitadaParaItemComValorMostraOsBotoes()
+        {
+            using (var fone = new Aparelho(servico))
+            {
+                var filtro = new FiltroRelatorioDTO("11/2026");
+                var gravidade = new AdapterRelGravidade(Itens(0), null, EnumTipoEventoMotivoCH.gravidade, filtro);
+                var sexo = new AdapterRelSexo(Itens(0), null, EnumTipoEventoMotivoCH.sexo, filtro);
+                var socorro = new AdapterTipoSocorro(Itens(0), null, EnumTipoEventoMotivoCH.tipoSocorro, filtro);
+                var listas = new[] { Aparelho.Lista(gravidade), Aparelho.Lista(sexo), Aparelho.Lista(socorro) };
+                fone.Faz();
+                gravidade.AtualizaLista(Itens(3), null);
+                sexo.AtualizaLista(Itens(3), null);
+                socorro.AtualizaLista(Itens(3), null);
+                fone.Faz();
+                foreach (var lista in listas)
+                {
+                    View linha = lista.GetChildAt(0);
+                    var botoes = new[] { Resource.Id.btnSexo, Resource.Id.btnGravidade, Resource.Id.btnTipoSocorro }
+                        .Select(id => linha.FindViewById<Button>(id)).Where(b => b != null);
+                    Assert.Equal(new[] { ViewStates.Visible, ViewStates.Visible }, botoes.Select(b => b.Visibility).ToArray());
+                }
             }
         }
 

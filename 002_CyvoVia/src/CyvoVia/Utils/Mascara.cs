@@ -1,5 +1,5 @@
 using System.Linq;
-using System.Text;
+using StringBuilder = System.Text.StringBuilder;
 using Android.Text;
 using Android.Widget;
 using Java.Lang;

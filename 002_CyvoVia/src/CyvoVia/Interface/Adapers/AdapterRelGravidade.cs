@@ -72,6 +72,8 @@ namespace CyvoVia.Interface.Fragments
             }
             else
             {
+                cHolder.btnSexo.Visibility = ViewStates.Visible;
+                cHolder.btnTipoSocorro.Visibility = ViewStates.Visible;
                 cHolder.btnSexo.SetOnClickListener(new ClickListener(lItensRelGravidade[position], ma, EnumTipoEventoMotivoCH.sexo));
                 cHolder.btnTipoSocorro.SetOnClickListener(new ClickListener(lItensRelGravidade[position], ma, EnumTipoEventoMotivoCH.tipoSocorro));
             }

@@ -47,6 +47,8 @@ namespace CyvoVia.Interface.Fragments
             }
             else
             {
+                item.btnGravidade.Visibility = ViewStates.Visible;
+                item.btnTipoSocorro.Visibility = ViewStates.Visible;
                 item.btnGravidade.SetOnClickListener(new ClickListener(lItensRelSexo[position], ma, EnumTipoEventoMotivoCH.gravidade));
                 item.btnTipoSocorro.SetOnClickListener(new ClickListener(lItensRelSexo[position], ma, EnumTipoEventoMotivoCH.tipoSocorro));
             }

@@ -60,6 +60,8 @@ namespace CyvoVia.Interface.Fragments
                 return;
             }
 
+            rs.btnGravidade.Visibility = ViewStates.Visible;
+            rs.btnSexo.Visibility = ViewStates.Visible;
             rs.btnSexo.SetOnClickListener(new ClickListener(lItensRelTipoSocorro[position], ma, EnumTipoEventoMotivoCH.sexo));
             rs.btnGravidade.SetOnClickListener(new ClickListener(lItensRelTipoSocorro[position], ma, EnumTipoEventoMotivoCH.gravidade));
         }

@@ -50,13 +50,15 @@ namespace CyvoVia.Interface.Fragments.Adapters
         {
             AdapterRegulacaoNomePacienteViewHolder linha = holder as AdapterRegulacaoNomePacienteViewHolder;
             linha.txtNomePaciente.Text = lNomes[position];
-            linha.llNomePaciente.Click += (s, e) => escolhePaciente(position);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View linhaLista = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_regulacao_nome_paciente, parent, false);
-            return new AdapterRegulacaoNomePacienteViewHolder(linhaLista);
+            AdapterRegulacaoNomePacienteViewHolder linha = new AdapterRegulacaoNomePacienteViewHolder(linhaLista);
+            // Um só tratador por linha: a linha reaproveitada escolhe o paciente da posição em que está agora
+            linha.llNomePaciente.Click += (s, e) => escolhePaciente(linha.AdapterPosition);
+            return linha;
         }
     }
 }
