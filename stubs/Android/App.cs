@@ -1,6 +1,7 @@
 // Stands in for Android.App: Application, Activity (lifecycle, title, UI thread), ActivityAttribute and the dialogs the screen shows.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
@@ -62,15 +63,27 @@ namespace Android.App
         public void RunOnUiThread(Action action) => Host.RunOnUiThread(action, looper);
 
         // Started by the phone, in Android's order; fragments follow the activity's state.
-        internal void Launch()
+        internal void Launch(Bundle savedInstanceState = null)
         {
-            OnCreate(null);
+            OnCreate(savedInstanceState);
             FragmentManager.ExecutePendingTransactions();
             FragmentManager.Dispatch(Fragment.ViewCreated);
             OnStart();
             FragmentManager.Dispatch(Fragment.Started);
             OnResume();
             FragmentManager.Dispatch(Fragment.Resumed);
+        }
+
+        // Rotation: Android saves the fragments' state, destroys this activity and starts a new one of its class from that state.
+        internal Activity Recreate()
+        {
+            var saved = FragmentManager.Save();
+            Finish();
+            var nova = (Activity)Activator.CreateInstance(GetType());
+            nova.Title = GetType().GetCustomAttribute<ActivityAttribute>()?.Label;
+            nova.FragmentManager.Restore(FragmentManager, saved);
+            nova.Launch(new Bundle());
+            return nova;
         }
 
         public void Finish()

@@ -18,6 +18,8 @@ namespace Android.App
         internal int State;
         internal int ContainerId;
         internal bool InLayout;
+        // The state a recreated fragment gets back in its callbacks until its view is made again.
+        internal Bundle SavedState;
         FragmentManager child;
 
         public Activity Activity { get; internal set; }
@@ -45,14 +47,39 @@ namespace Android.App
 
         internal void CreateView(ViewGroup container)
         {
-            View = OnCreateView(new LayoutInflater(Activity, ChildFragmentManager), container, null);
+            View = OnCreateView(new LayoutInflater(Activity, ChildFragmentManager), container, SavedState);
             if (InLayout && View == null) throw new Java.Lang.IllegalStateException("Fragment " + GetType().Name + " did not create a view.");
             if (InLayout && View.Id == View.NoId) View.Id = Id;
             if (!InLayout && View != null) container.AddView(View);
-            OnViewCreated(View, null);
-            OnActivityCreated(null);
+            OnViewCreated(View, SavedState);
+            OnActivityCreated(SavedState);
             if (View != null && savedViewState != null) ViewState(View, savedViewState, false);
             savedViewState = null;
+            SavedState = null;
+        }
+
+        // Rotation: the state this fragment saves; one recreated and not shown again keeps the state it got.
+        internal Bundle Save()
+        {
+            if (State < Created) return SavedState ?? new Bundle();
+            var state = new Bundle();
+            OnSaveInstanceState(state);
+            SaveViewState();
+            return state;
+        }
+
+        // Rotation: a new instance with the saved state, made as Android makes it, through the public constructor without parameters.
+        internal Fragment Recreate(Bundle state)
+        {
+            if (GetType().GetConstructor(Type.EmptyTypes) == null)
+                throw new Java.Lang.IllegalStateException("Unable to instantiate fragment " + GetType().FullName + ": could not find Fragment constructor");
+            var f = (Fragment)Activator.CreateInstance(GetType());
+            f.SavedState = state;
+            f.savedViewState = savedViewState;
+            f.ContainerId = ContainerId;
+            f.Id = Id;
+            f.Tag = Tag;
+            return f;
         }
 
         // Back from the back stack, the new views with the same ids get the text and checks the old ones had.
@@ -239,7 +266,7 @@ namespace Android.App
                     case Fragment.Initializing:
                         f.Activity = activity;
                         f.FragmentManager = this;
-                        f.OnCreate(null);
+                        f.OnCreate(f.SavedState);
                         break;
                     case Fragment.Created:
                         f.CreateView(Container(f));
@@ -273,6 +300,28 @@ namespace Android.App
             }
         }
 
+        // Rotation: each fragment this manager holds, added or kept by the back stack, with the state it saves.
+        internal Dictionary<Fragment, Bundle> Save() =>
+            added.Where(f => !f.InLayout).Concat(stack.SelectMany(t => t.Ops.SelectMany(o => (o.Removed ?? new List<Fragment>()).Append(o.Fragment))))
+                .Distinct().ToDictionary(f => f, f => f.Save());
+
+        // Rotation: the fragments and the back stack of the old activity's manager, each fragment a new instance with its saved state.
+        internal void Restore(FragmentManager old, Dictionary<Fragment, Bundle> saved)
+        {
+            var novos = new Dictionary<Fragment, Fragment>();
+            Fragment Novo(Fragment f) => novos.TryGetValue(f, out var n) ? n : novos[f] = f.Recreate(saved[f]);
+            added.AddRange(old.added.Where(f => !f.InLayout).Select(Novo));
+            stack.AddRange(old.stack.Select(t =>
+            {
+                var nova = new FragmentTransaction(this) { OnStack = true, Name = t.Name, BreadCrumbTitle = t.BreadCrumbTitle };
+                nova.Ops.AddRange(t.Ops.Select(o => new FragmentTransaction.Op
+                {
+                    Container = o.Container, Fragment = Novo(o.Fragment), Tag = o.Tag, Replace = o.Replace, Removed = o.Removed?.Select(Novo).ToList()
+                }));
+                return nova;
+            }));
+        }
+
         ViewGroup Container(Fragment f)
         {
             var root = parent == null ? activity.Window.DecorView : parent.View;
@@ -299,8 +348,8 @@ namespace Android.App
 
         internal FragmentTransaction(FragmentManager manager) { this.manager = manager; }
 
-        public string Name { get; private set; }
-        public string BreadCrumbTitle { get; private set; }
+        public string Name { get; internal set; }
+        public string BreadCrumbTitle { get; internal set; }
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => With(new Op { Container = containerViewId, Fragment = fragment, Tag = tag });

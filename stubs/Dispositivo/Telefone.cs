@@ -21,6 +21,7 @@ namespace Dispositivo
     ///   row &lt;lista&gt; &lt;n&gt; [&lt;alvo&gt;]  toca a linha n (1 = primeira) da lista, ou a view alvo dentro dela
     ///   marker &lt;título&gt;       toca o marcador do mapa
     ///   dialog &lt;botão&gt;        toca o botão do diálogo aberto
+    ///   gira                  gira o aparelho: a activity é destruída e recriada com o estado que os fragmentos salvam
     ///   back | wait [segundos] | screen | quit
     /// O alvo é o nome do id (editTextUser; repetido, vale a primeira view visível); uma view sem id é o caminho a partir
     /// do ancestral com id mais próximo (mainContainer[0][2]: índices de GetChildAt; "tela" é a raiz da activity e
@@ -109,6 +110,9 @@ namespace Dispositivo
                     return "";
                 case "dialog":
                     return dialogo == null ? "?? nenhum diálogo aberto\n" : Tela.Botao(dialogo, resto);
+                case "gira":
+                    Host.Current = activity.Recreate();
+                    return "";
             }
             View raiz = dialogo == null ? activity.Window.DecorView : (dialogo as AlertDialog)?.Content;
             if (raiz == null) return "?? há um diálogo aberto: use dialog <botão>\n";

@@ -56,6 +56,32 @@ namespace SELDEBEXGestao.Tests
             }
         }
 
+        static string SemTitulo(string tela) => tela.Substring(tela.IndexOf('\n'));
+
+        static void GiraEmCadaPasso(Aparelho fone, params string[] passos)
+        {
+            string anterior = Mes(fone, "112026");
+            foreach (string passo in passos)
+            {
+                string tela = SemTitulo(fone.Faz(passo));
+                Assert.NotEqual(SemTitulo(anterior), tela);
+                Assert.Contains("txtMesAno: TextView \"11/2026\"", tela);
+                Assert.Equal(tela, SemTitulo(anterior = fone.Faz("gira")));
+            }
+        }
+
+        [Fact]
+        public void DetalhamentoGiradoMostraOMesmoRelatorio()
+        {
+            using (var fone = Relatorios())
+            {
+                GiraEmCadaPasso(fone, "tap btnMotivoChamado", "row rcvRelatorio 1 btnSexo", "row rcvRanking 1 btnGravidade", "row rcvRelatorio 1 btnTipoSocorro");
+                for (int i = 0; i < 4; i++)
+                    fone.Faz("back");
+                GiraEmCadaPasso(fone, "tap btnTipoEquipe", "row rcvRanking 1");
+            }
+        }
+
         static List<ItemRelatorioDTO> Itens(int valor) =>
             new List<ItemRelatorioDTO> { new ItemRelatorioDTO(new DCRelatoriosResposta_V2_15_0.ItemRelatorio { Codigo = 1, Nome = "Clínico", Valor = valor }) };
 

@@ -3,6 +3,7 @@ using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.DTO;
 
 namespace CyvoVia.Interface.Fragments
@@ -33,6 +34,10 @@ namespace CyvoVia.Interface.Fragments
         private InfoChamadoDTO infoChamado;
         private int posicaoPaciente;
 
+        public RegulacaoDetalhesFragment() : base()
+        {
+        }
+
         public RegulacaoDetalhesFragment(InfoChamadoDTO _infoChamado, DetalhesChamadoDTO _infoDetalheChamado, int _posicaoPaciente)
         {
             detalhesChamado = _infoDetalheChamado;
@@ -43,6 +48,20 @@ namespace CyvoVia.Interface.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+            {
+                infoChamado = JsonConvert.DeserializeObject<InfoChamadoDTO>(savedInstanceState.GetString("infoChamado"));
+                detalhesChamado = JsonConvert.DeserializeObject<DetalhesChamadoDTO>(savedInstanceState.GetString("detalhesChamado"));
+                posicaoPaciente = savedInstanceState.GetInt("posicaoPaciente");
+            }
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            outState.PutString("infoChamado", JsonConvert.SerializeObject(infoChamado));
+            outState.PutString("detalhesChamado", JsonConvert.SerializeObject(detalhesChamado));
+            outState.PutInt("posicaoPaciente", posicaoPaciente);
+            base.OnSaveInstanceState(outState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -9,6 +9,7 @@ using Android.Views;
 using Android.Widget;
 using Microcharts;
 using Microcharts.Droid;
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
 using CyvoVia.FacadeStub;
@@ -37,6 +38,10 @@ namespace CyvoVia.Interface.Fragments
 
         RelatorioRespostaDTO dadosRelEquipe = new RelatorioRespostaDTO();
 
+        public RelEquipeFragment() : base()
+        {
+        }
+
         public RelEquipeFragment(FiltroRelatorioDTO _filtro)
         {
             filtro = new FiltroRelatorioDTO(_filtro);
@@ -45,6 +50,14 @@ namespace CyvoVia.Interface.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+                filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
+            base.OnSaveInstanceState(outState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)

@@ -7,6 +7,7 @@ using Android.OS;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.DTO;
 using CyvoVia.EnumsDroid;
 using CyvoVia.FacadeStub;
@@ -39,6 +40,14 @@ namespace CyvoVia.Interface.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+                filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
+            base.OnSaveInstanceState(outState);
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -71,6 +80,10 @@ namespace CyvoVia.Interface.Fragments
         }
 
         RelatorioRespostaDTO dadosRelMotivoCH = new RelatorioRespostaDTO();
+
+        public RelMotivoCHFragment() : base()
+        {
+        }
 
         public RelMotivoCHFragment(FiltroRelatorioDTO filtro)
         {

@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Microcharts;
 using Microcharts.Droid;
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
 using CyvoVia.EnumsDroid;
@@ -46,6 +47,10 @@ namespace CyvoVia.Interface.Fragments
 
         const string permissaoException = "As informações foram alteradas. Atualiza a página.";
 
+        public RelSexoFragment() : base()
+        {
+        }
+
         public RelSexoFragment(FiltroRelatorioDTO filtro)
         {
             this.filtro = new FiltroRelatorioDTO(filtro);
@@ -54,6 +59,14 @@ namespace CyvoVia.Interface.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+                filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
+            base.OnSaveInstanceState(outState);
         }
 
         float GetNativeSize(float size)

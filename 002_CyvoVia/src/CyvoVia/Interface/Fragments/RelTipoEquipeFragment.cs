@@ -6,6 +6,7 @@ using Android.Views;
 using Android.Widget;
 using Microcharts;
 using Microcharts.Droid;
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
 using CyvoVia.FacadeStub;
@@ -41,6 +42,10 @@ namespace CyvoVia.Interface.Fragments
 
         const string permissaoException = "As informações foram alteradas. Atualiza a página.";
 
+        public RelTipoEquipeFragment() : base()
+        {
+        }
+
         public RelTipoEquipeFragment(FiltroRelatorioDTO _filtro)
         {
             filtro = new FiltroRelatorioDTO(_filtro);
@@ -49,6 +54,14 @@ namespace CyvoVia.Interface.Fragments
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (savedInstanceState != null)
+                filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
+        }
+
+        public override void OnSaveInstanceState(Bundle outState)
+        {
+            outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
+            base.OnSaveInstanceState(outState);
         }
 
         float GetNativeSize(float size)

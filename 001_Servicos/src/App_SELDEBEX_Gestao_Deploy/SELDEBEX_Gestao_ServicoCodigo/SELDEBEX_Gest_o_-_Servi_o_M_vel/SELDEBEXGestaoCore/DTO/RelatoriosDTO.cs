@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using SELDEBEXGestaoCore.Exceptions;
 using SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts;
 using System;
@@ -21,6 +22,7 @@ namespace SELDEBEXGestaoCore.DTO
         public int? Gravidade { get; set; }
 
         /// <param name="mesAno">Mês no formato MM/AAAA</param>
+        [JsonConstructor]
         public FiltroRelatorioDTO(string mesAno)
         {
             Mes = LeMesAno(mesAno);
