@@ -62,9 +62,10 @@ namespace Android.App
 
         public void RunOnUiThread(Action action) => Host.RunOnUiThread(action, looper);
 
-        // Started by the phone, in Android's order; fragments follow the activity's state.
+        // Started by the phone, in Android's order, with the label as title; fragments follow the activity's state.
         internal void Launch(Bundle savedInstanceState = null)
         {
+            Title = GetType().GetCustomAttribute<ActivityAttribute>()?.Label;
             OnCreate(savedInstanceState);
             FragmentManager.ExecutePendingTransactions();
             FragmentManager.Dispatch(Fragment.ViewCreated);
@@ -80,7 +81,6 @@ namespace Android.App
             var saved = FragmentManager.Save();
             Finish();
             var nova = (Activity)Activator.CreateInstance(GetType());
-            nova.Title = GetType().GetCustomAttribute<ActivityAttribute>()?.Label;
             nova.FragmentManager.Restore(FragmentManager, saved);
             nova.Launch(new Bundle());
             return nova;

@@ -50,7 +50,6 @@ namespace Dispositivo
             Protegido(() =>
             {
                 var activity = (Activity)Activator.CreateInstance(tipo);
-                activity.Title = tipo.GetCustomAttribute<ActivityAttribute>().Label;
                 Host.Current = activity;
                 activity.Launch();
                 return "";

@@ -44,6 +44,9 @@ namespace SELDEBEXGestao.Tests
             return servico == null ? Tela : Faz($"tap {servico}", $"tap {regiao}", "tap filtro_acessos_fragment_OK");
         }
 
+        /// <summary>A tela sem a linha do título.</summary>
+        public static string SemTitulo(string tela) => tela.Substring(tela.IndexOf('\n'));
+
         /// <summary>Lista fora da tela com o adaptador do aplicativo; as linhas se ligam no próximo Faz.</summary>
         public static RecyclerView Lista(RecyclerView.Adapter adapter)
         {

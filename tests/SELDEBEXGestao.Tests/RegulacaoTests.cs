@@ -50,8 +50,7 @@ namespace SELDEBEXGestao.Tests
                 Assert.Contains("txtSexo: TextView \"Feminino\"", tela);
                 Assert.Contains("txtQueixa: TextView \"Queixa: Colisão entre carro e moto, duas vítimas.\"", tela);
                 Assert.DoesNotContain("llDecisoes[0]", tela);
-                string girada = fone.Faz("gira");
-                Assert.Equal(tela.Substring(tela.IndexOf('\n')), girada.Substring(girada.IndexOf('\n')));
+                Assert.Equal(Aparelho.SemTitulo(tela), Aparelho.SemTitulo(fone.Faz("gira")));
 
                 tela = fone.Faz("back");
                 Assert.Contains("radioSocorro: RadioButton (o)", tela);

@@ -56,17 +56,15 @@ namespace SELDEBEXGestao.Tests
             }
         }
 
-        static string SemTitulo(string tela) => tela.Substring(tela.IndexOf('\n'));
-
         static void GiraEmCadaPasso(Aparelho fone, params string[] passos)
         {
             string anterior = Mes(fone, "112026");
             foreach (string passo in passos)
             {
-                string tela = SemTitulo(fone.Faz(passo));
-                Assert.NotEqual(SemTitulo(anterior), tela);
+                string tela = Aparelho.SemTitulo(fone.Faz(passo));
+                Assert.NotEqual(Aparelho.SemTitulo(anterior), tela);
                 Assert.Contains("txtMesAno: TextView \"11/2026\"", tela);
-                Assert.Equal(tela, SemTitulo(anterior = fone.Faz("gira")));
+                Assert.Equal(tela, Aparelho.SemTitulo(anterior = fone.Faz("gira")));
             }
         }
 
