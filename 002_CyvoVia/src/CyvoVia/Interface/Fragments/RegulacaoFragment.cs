@@ -213,7 +213,7 @@ namespace CyvoVia.Interface.Fragments
         TextView txtChamado;
         RecyclerView rcvRegulacao;
         LinearLayoutManager mLayoutManager;
-        AdpaterRegulacao adapter;
+        AdapterRegulacao adapter;
         CheckBox checkRegioes, checkServicos;
         #region ScreenControls
 
@@ -235,7 +235,7 @@ namespace CyvoVia.Interface.Fragments
             DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
             rcvRegulacao.AddItemDecoration(itemDecoration);
             lChamados = new List<InfoChamadoDTO>();
-            adapter = new AdpaterRegulacao(lChamados, Activity, ControlaTimer);
+            adapter = new AdapterRegulacao(lChamados, Activity, ControlaTimer);
             rcvRegulacao.SetAdapter(adapter);
             #endregion
 

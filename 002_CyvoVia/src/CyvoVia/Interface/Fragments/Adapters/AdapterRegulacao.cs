@@ -13,12 +13,12 @@ using Utils;
 
 namespace CyvoVia.Interface.Fragments.Adapters
 {
-    class AdpaterRegulacaoViewHolder : RecyclerView.ViewHolder
+    class AdapterRegulacaoViewHolder : RecyclerView.ViewHolder
     {
         public LinearLayout llChamado { get; set; }
         public TextView[] Campos { get; set; }
 
-        public AdpaterRegulacaoViewHolder(View itemView) : base(itemView)
+        public AdapterRegulacaoViewHolder(View itemView) : base(itemView)
         {
             llChamado = itemView.FindViewById<LinearLayout>(Resource.Id.llChamado);
             Campos = new TextView[]
@@ -35,7 +35,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
     /// <summary>
     /// Lista dos chamados em aberto; o toque no chamado abre os seus detalhes.
     /// </summary>
-    public class AdpaterRegulacao : RecyclerView.Adapter
+    public class AdapterRegulacao : RecyclerView.Adapter
     {
         private List<InfoChamadoDTO> lChamados;
         private Activity ma;
@@ -44,7 +44,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
 
         public override int ItemCount => lChamados.Count;
 
-        public AdpaterRegulacao(List<InfoChamadoDTO> lista, Activity ma, Action controlaTimer)
+        public AdapterRegulacao(List<InfoChamadoDTO> lista, Activity ma, Action controlaTimer)
         {
             lChamados = lista ?? new List<InfoChamadoDTO>();
             this.ma = ma;
@@ -59,7 +59,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            AdpaterRegulacaoViewHolder linha = holder as AdpaterRegulacaoViewHolder;
+            AdapterRegulacaoViewHolder linha = holder as AdapterRegulacaoViewHolder;
             InfoChamadoDTO chamado = lChamados[position];
             string[] valores = { chamado.Codigo.ToString(), chamado.Situacao, chamado.Hora, chamado.Equipe, chamado.Tempo };
 
@@ -75,7 +75,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             View linhaLista = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.item_regulacao, parent, false);
-            return new AdpaterRegulacaoViewHolder(linhaLista);
+            return new AdapterRegulacaoViewHolder(linhaLista);
         }
 
         #region Detalhes do chamado
