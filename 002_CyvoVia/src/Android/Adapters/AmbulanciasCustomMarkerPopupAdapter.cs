@@ -57,7 +57,7 @@ public class AmbulanciasCustomMarkerPopupAdapter : Java.Lang.Object, GoogleMap.I
             StubCredencial.Logoff();
             activity.RunOnUiThread(() => {
                 Dialogs.AlertaSimples(activity, cex.Message);
-                FramgentHandlers.ResolveChamadaFragment(activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);                
+                FragmentHandlers.ResolveChamadaFragment(activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);                
             });
         }
         catch (PermissaoException)

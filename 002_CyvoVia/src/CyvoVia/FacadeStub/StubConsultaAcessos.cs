@@ -47,7 +47,7 @@ namespace CyvoVia.FacadeStub
         /// <summary>O escopo é por cidade (o usuário não tem regiões).</summary>
         public static bool EhFiltroCidade => FacadeConsultaAcessos.EhFiltroCidade;
 
-        public static bool TemDireitoTodasRegiosECidade => FacadeConsultaAcessos.TemDireitoTodasRegioesEServicos;
+        public static bool TemDireitoTodasRegioesEServicos => FacadeConsultaAcessos.TemDireitoTodasRegioesEServicos;
 
         public static string GetCidadeOuRegiao()
         {

@@ -42,7 +42,7 @@ namespace Utils
         /// <summary>
         /// Navegação entre os fragmentos do container principal.
         /// </summary>
-        public static class FramgentHandlers
+        public static class FragmentHandlers
         {
             private static string tituloPrincipal;
 

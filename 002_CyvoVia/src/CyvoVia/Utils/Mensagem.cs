@@ -64,7 +64,7 @@ namespace Utils
             /// </summary>
             public static void LogOut(Activity activity)
             {
-                Interface.FramgentHandlers.EmpilharFragment(activity, Resource.Id.mainContainer, new LogoutFragment(), Resource.String.title_session_logout, LogoutFragment.TAG);
+                Interface.FragmentHandlers.EmpilharFragment(activity, Resource.Id.mainContainer, new LogoutFragment(), Resource.String.title_session_logout, LogoutFragment.TAG);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace CyvoVia.Interface.Activities
 
             StubUtilidades.SetCultureInfo();
             SetContentView(Resource.Layout.activity_main);
-            FragmentManager.BackStackChanged += (s, e) => Utils.Interface.FramgentHandlers.AtualizaTitulo(this);
+            FragmentManager.BackStackChanged += (s, e) => Utils.Interface.FragmentHandlers.AtualizaTitulo(this);
 
             if (savedInstanceState == null)
             {
@@ -30,7 +30,7 @@ namespace CyvoVia.Interface.Activities
         /// </summary>
         public void Navegador()
         {
-            Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
+            Utils.Interface.FragmentHandlers.ResolveChamadaFragment(this, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
         }
     }
 }

@@ -78,11 +78,11 @@ namespace CyvoVia.Interface.Fragments
                 {
                     case EnumTipoEventoMotivoCH.gravidade:
                         filtro = new FiltroRelatorioDTO(filtro) { Sexo = info.Codigo };
-                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, RelGravidadeFragment.TAG);
+                        Utils.Interface.FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, RelGravidadeFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.tipoSocorro:
                         filtro = new FiltroRelatorioDTO(filtro) { Sexo = info.Codigo };
-                        Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, RelTipoSocorroFragment.TAG);
+                        Utils.Interface.FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, RelTipoSocorroFragment.TAG);
                         break;
                 }
             }

@@ -70,7 +70,7 @@ namespace CyvoVia.Interface.Fragments
             public void OnClick(View v)
             {
                 filtro = new FiltroRelatorioDTO(filtro) { EquipeMedicalizada = info.Codigo };
-                Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelEquipeFragment(filtro), Resource.String.title_session_relatorios, RelEquipeFragment.TAG);
+                Utils.Interface.FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelEquipeFragment(filtro), Resource.String.title_session_relatorios, RelEquipeFragment.TAG);
             }
         }
         #endregion

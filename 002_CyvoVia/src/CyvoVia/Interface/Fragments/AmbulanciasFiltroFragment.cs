@@ -192,7 +192,7 @@ namespace CyvoVia.Interface.Fragments
         /// </summary>
         void VoltaTelaAnterior()
         {
-            global::Utils.Interface.FramgentHandlers.RetirarFragment(this.Activity);
+            global::Utils.Interface.FragmentHandlers.RetirarFragment(this.Activity);
             Ferramentas.EnviaBroadcast(5);
         }
 

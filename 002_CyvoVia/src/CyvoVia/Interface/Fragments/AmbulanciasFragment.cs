@@ -461,7 +461,7 @@ namespace CyvoVia.Interface.Fragments
                             Activity.RunOnUiThread(() =>
                             {
                                 Mensagem.Dialogs.AlertaSimples(Activity, msg);
-                                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
+                                Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
                             });
                         },
                delegate (String msg)
@@ -678,7 +678,7 @@ namespace CyvoVia.Interface.Fragments
             checkRegioes.Checked = false;
             checkServicos.Checked = false;
 
-            if (StubConsultaAcessos.TemDireitoTodasRegiosECidade)
+            if (StubConsultaAcessos.TemDireitoTodasRegioesEServicos)
             {
                 llRegioesEServicos.Visibility = ViewStates.Visible;
                 checkRegioes.Checked = true;
@@ -764,7 +764,7 @@ namespace CyvoVia.Interface.Fragments
         private void CmdFiltro_Click(object sender, EventArgs e)
         {
             var fragment = new AmbulanciasFiltroFragment();
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, fragment,
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, fragment,
                 Resource.String.title_session_ambulancias, "AmbulanciasFiltro");
         }
 

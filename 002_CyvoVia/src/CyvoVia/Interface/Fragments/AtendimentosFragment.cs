@@ -444,7 +444,7 @@ namespace CyvoVia.Interface.Fragments
 
             Activity.RunOnUiThread(() =>
             {
-                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
+                FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
         /// <summary>
@@ -457,7 +457,7 @@ namespace CyvoVia.Interface.Fragments
 
             Activity.RunOnUiThread(() =>
             {
-                FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, "Menu");
+                FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, "Menu");
                 Utils.Ferramentas.EnviaBroadcast(7, msg);
             });
         }

@@ -428,7 +428,7 @@ namespace CyvoVia.Interface.Fragments
         private void LogOff(string msg)
         {
             StubCredencial.Logoff();
-            this.Activity.RunOnUiThread(() => Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
+            this.Activity.RunOnUiThread(() => Utils.Interface.FragmentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
                                                                                 new LoginFragment(msg), Resource.String.char_empty, LoginFragment.TAG));
         }
 

@@ -227,7 +227,7 @@ namespace CyvoVia.Interface.Fragments
                     Ferramentas.EnviaBroadcast(6);
 
                     // Carrega o menu principal
-                    Utils.Interface.FramgentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
+                    Utils.Interface.FragmentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
                                                     new MenuFragment(), Resource.String.title_session_main, MenuFragment.TAG);                
             }
             catch (SELDEBEXGestaoCore.Exceptions.ValidationException exception)

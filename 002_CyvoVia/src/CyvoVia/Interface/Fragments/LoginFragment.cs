@@ -230,11 +230,11 @@ namespace CyvoVia.Interface.Fragments
                      if (StubConsultaAcessos.TelaMenuDireto(StubConsultaAcessos.RecuperaConsultaAcessos()))
                      {
                          StubConsultaAcessos.AtualizaFiltroInativo();
-                         Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, MenuFragment.TAG);
+                         Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, MenuFragment.TAG);
                      }
                      else if (StubConsultaAcessos.TelaFiltroConsultaAcesso(StubConsultaAcessos.RecuperaConsultaAcessos()))
                      {
-                         Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new ConsultaAcessosFiltroFragment(), Resource.String.title_session_consulta_filtro, ConsultaAcessosFiltroFragment.TAG, null);
+                         Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new ConsultaAcessosFiltroFragment(), Resource.String.title_session_consulta_filtro, ConsultaAcessosFiltroFragment.TAG, null);
                      }
                      else
                      {

@@ -42,7 +42,7 @@ namespace CyvoVia.Interface.Fragments
 
         private void Cancelar()
         {
-            Utils.Interface.FramgentHandlers.RetirarFragment(Activity);
+            Utils.Interface.FragmentHandlers.RetirarFragment(Activity);
         }
 
         private void Logoff()
@@ -50,7 +50,7 @@ namespace CyvoVia.Interface.Fragments
             try
             {
                 MainActivity acOriginal = ((MainActivity)Activity);
-                Utils.Interface.FramgentHandlers.EsvaziaPilhaDeFragments(Activity);
+                Utils.Interface.FragmentHandlers.EsvaziaPilhaDeFragments(Activity);
                 StubCredencial.Logoff();
                 CyvoVia.FacadeStub.StubEquipes.ReinicializaFiltroAtivados();
                 acOriginal.Navegador();

@@ -165,32 +165,32 @@ namespace CyvoVia.Interface.Fragments
 
         private void CmdFiltro_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new ConsultaAcessosFiltroFragment(), Resource.String.title_session_consulta_filtro, ConsultaAcessosFiltroFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new ConsultaAcessosFiltroFragment(), Resource.String.title_session_consulta_filtro, ConsultaAcessosFiltroFragment.TAG, null);
         }
 
         void CmdRelatorios_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RelatorioFragment(), Resource.String.title_session_relatorios, RelatorioFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RelatorioFragment(), Resource.String.title_session_relatorios, RelatorioFragment.TAG, null);
         }
 
         private void CmdBoletins_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new BoletimFragment(), Resource.String.title_fragment_boletim, BoletimFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new BoletimFragment(), Resource.String.title_fragment_boletim, BoletimFragment.TAG, null);
         }
 
         void CmdRegulacao_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RegulacaoFragment(), Resource.String.title_session_regulacao, RegulacaoFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RegulacaoFragment(), Resource.String.title_session_regulacao, RegulacaoFragment.TAG, null);
         }
 
         void CmdAmbulancias_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AmbulanciasFragment(), Resource.String.title_session_ambulancias, AmbulanciasFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AmbulanciasFragment(), Resource.String.title_session_ambulancias, AmbulanciasFragment.TAG, null);
         }
 
         void CmdAtendimento_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AtendimentosFragment(), Resource.String.title_session_atendimentos, AtendimentosFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AtendimentosFragment(), Resource.String.title_session_atendimentos, AtendimentosFragment.TAG, null);
         }
 
         void CmdLogout_Click(object sender, System.EventArgs e)
@@ -255,7 +255,7 @@ namespace CyvoVia.Interface.Fragments
                 Mensagem.Aviso(msg);
             });
 
-            Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
+            Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
         }
 
         private void OnPermissaoException(string msg)

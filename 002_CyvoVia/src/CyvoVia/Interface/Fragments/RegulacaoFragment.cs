@@ -249,7 +249,7 @@ namespace CyvoVia.Interface.Fragments
             checkRegioes.Checked = false;
             checkServicos.Checked = false;
 
-            if (FacadeStub.StubConsultaAcessos.TemDireitoTodasRegiosECidade)
+            if (FacadeStub.StubConsultaAcessos.TemDireitoTodasRegioesEServicos)
             {
                 linearLayout.Visibility = ViewStates.Visible;
                 checkRegioes.Visibility = ViewStates.Visible;
@@ -327,7 +327,7 @@ namespace CyvoVia.Interface.Fragments
                     Activity.RunOnUiThread(() =>
                     {
                         Mensagem.Dialogs.AlertaSimples(Activity, msg);
-                        Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
+                        Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
                     });
                 }, (msg) =>
                 {

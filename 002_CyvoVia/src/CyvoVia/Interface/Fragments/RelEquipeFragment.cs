@@ -17,7 +17,7 @@ using CyvoVia.Implementations;
 using SkiaSharp;
 using static CyvoVia.EnumsDroid.EnumTipoEventoMotivoCH;
 using static CyvoVia.FacadeStub.StubRelatorios;
-using static Utils.Interface.FramgentHandlers;
+using static Utils.Interface.FragmentHandlers;
 using static Utils.Mensagem;
 
 namespace CyvoVia.Interface.Fragments

@@ -13,7 +13,7 @@ using CyvoVia.EnumsDroid;
 using CyvoVia.FacadeStub;
 using CyvoVia.Implementations;
 using static CyvoVia.FacadeStub.StubRelatorios;
-using static Utils.Interface.FramgentHandlers;
+using static Utils.Interface.FragmentHandlers;
 using static Utils.Mensagem;
 using Microcharts;
 using Microcharts.Droid;

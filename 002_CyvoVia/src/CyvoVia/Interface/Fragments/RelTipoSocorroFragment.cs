@@ -234,7 +234,7 @@ namespace CyvoVia.Interface.Fragments
             StubCredencial.Logoff();
             Activity.RunOnUiThread(() =>
             {
-                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
+                Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
     }

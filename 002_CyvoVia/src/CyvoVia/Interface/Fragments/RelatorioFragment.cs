@@ -97,12 +97,12 @@ namespace CyvoVia.Interface.Fragments
 
         private void BtnMotivoChamado_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelMotivoCHFragment(filtro), Resource.String.title_session_relatorios, RelMotivoCHFragment.TAG);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelMotivoCHFragment(filtro), Resource.String.title_session_relatorios, RelMotivoCHFragment.TAG);
         }
 
         private void BtnTipoEquipe_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelTipoEquipeFragment(filtro), Resource.String.title_session_relatorios, RelTipoEquipeFragment.TAG);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelTipoEquipeFragment(filtro), Resource.String.title_session_relatorios, RelTipoEquipeFragment.TAG);
         }
 
         void BtnPequisar_Click(object sender, System.EventArgs e)
@@ -283,7 +283,7 @@ namespace CyvoVia.Interface.Fragments
             StubCredencial.Logoff();
             Activity.RunOnUiThread(() =>
             {
-                Utils.Interface.FramgentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
+                Utils.Interface.FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new LoginFragment(msg), Resource.String.title_session_login, LoginFragment.TAG);
             });
         }
     }

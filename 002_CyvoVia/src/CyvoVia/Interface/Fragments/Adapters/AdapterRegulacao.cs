@@ -116,7 +116,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
                 {
                     StubCredencial.Logoff();
                     Mensagem.Dialogs.AlertaSimples(ma, msg);
-                    Utils.Interface.FramgentHandlers.ResolveChamadaFragment(ma, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
+                    Utils.Interface.FragmentHandlers.ResolveChamadaFragment(ma, Resource.Id.mainContainer, new LoginFragment(), Resource.String.title_session_login, LoginFragment.TAG);
                 },
                 (msg) =>
                 {
@@ -149,7 +149,7 @@ namespace CyvoVia.Interface.Fragments.Adapters
 
         private void AbreDetalhes(InfoChamadoDTO chamado, DetalhesChamadoDTO detalhes, int posicaoPaciente)
         {
-            Utils.Interface.FramgentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RegulacaoDetalhesFragment(chamado, detalhes, posicaoPaciente),
+            Utils.Interface.FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RegulacaoDetalhesFragment(chamado, detalhes, posicaoPaciente),
                 Resource.String.title_session_regulacao, RegulacaoDetalhesFragment.TAG);
         }
 
