@@ -103,202 +103,160 @@ namespace SELDEBEXGestaoInterfaceService.V2_15_0 {
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais TesteCredenciais(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais temp;
-                object[] account = new object[1];
-                account[0] = credencial;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais)(this.EndInvoke("TesteCredenciais", account, this.BeginInvoke("TesteCredenciais", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais)(temp));
+                object[] _args = new object[1];
+                _args[0] = credencial;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCTesteCredenciais)this.EndInvoke("TesteCredenciais", _args, this.BeginInvoke("TesteCredenciais", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 ConsultaParametrizacao_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0 temp;
-                object[] account = new object[1];
-                account[0] = credencial;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0)(this.EndInvoke("ConsultaParametrizacao_V2_15_0", account, this.BeginInvoke("ConsultaParametrizacao_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0)(temp));
+                object[] _args = new object[1];
+                _args[0] = credencial;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaParametrizacao_V2_15_0)this.EndInvoke("ConsultaParametrizacao_V2_15_0", _args, this.BeginInvoke("ConsultaParametrizacao_V2_15_0", _args, null, new object()));
             }
 
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos ConsultaAcessos(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos temp;
-                object[] account = new object[1];
-                account[0] = credencial;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos)(this.EndInvoke("ConsultaAcessos", account, this.BeginInvoke("ConsultaAcessos", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos)(temp));
+                object[] _args = new object[1];
+                _args[0] = credencial;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaAcessos)this.EndInvoke("ConsultaAcessos", _args, this.BeginInvoke("ConsultaAcessos", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 ConsultaFiltrosEquipes_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0 temp;
-                object[] account = new object[1];
-                account[0] = credencial;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0)(this.EndInvoke("ConsultaFiltrosEquipes_V2_15_0", account, this.BeginInvoke("ConsultaFiltrosEquipes_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0)(temp));
+                object[] _args = new object[1];
+                _args[0] = credencial;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFiltrosEquipes_V2_15_0)this.EndInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaFiltrosEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 ConsultaEquipes_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0.FiltroEquipes filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0)(this.EndInvoke("ConsultaEquipes_V2_15_0", account, this.BeginInvoke("ConsultaEquipes_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaEquipes_V2_15_0)this.EndInvoke("ConsultaEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 ConsultaDetalhesEquipes_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoEquipe) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 temp;
-                object[] account = new object[2];
-                account[0] = credencial;
-                account[1] = codigoEquipe;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0)(this.EndInvoke("ConsultaDetalhesEquipes_V2_15_0", account, this.BeginInvoke("ConsultaDetalhesEquipes_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0)(temp));
+                object[] _args = new object[2];
+                _args[0] = credencial;
+                _args[1] = codigoEquipe;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0)this.EndInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesEquipes_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 ConsultaFilaLigacoes_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0 temp;
-                object[] account = new object[2];
-                account[0] = credencial;
-                account[1] = tipoGrupo;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0)(this.EndInvoke("ConsultaFilaLigacoes_V2_15_0", account, this.BeginInvoke("ConsultaFilaLigacoes_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0)(temp));
+                object[] _args = new object[2];
+                _args[0] = credencial;
+                _args[1] = tipoGrupo;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaFilaLigacoes_V2_15_0)this.EndInvoke("ConsultaFilaLigacoes_V2_15_0", _args, this.BeginInvoke("ConsultaFilaLigacoes_V2_15_0", _args, null, new object()));
             }
 
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 ConsultaPosicoesAtendimento_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int tipoGrupo) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0 temp;
-                object[] account = new object[2];
-                account[0] = credencial;
-                account[1] = tipoGrupo;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0)(this.EndInvoke("ConsultaPosicoesAtendimento_V2_15_0", account, this.BeginInvoke("ConsultaPosicoesAtendimento_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0)(temp));
+                object[] _args = new object[2];
+                _args[0] = credencial;
+                _args[1] = tipoGrupo;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaPosicoesAtendimento_V2_15_0)this.EndInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, this.BeginInvoke("ConsultaPosicoesAtendimento_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 ConsultaChamados_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0.FiltroChamados filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0)(this.EndInvoke("ConsultaChamados_V2_15_0", account, this.BeginInvoke("ConsultaChamados_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaChamados_V2_15_0)this.EndInvoke("ConsultaChamados_V2_15_0", _args, this.BeginInvoke("ConsultaChamados_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 ConsultaDetalhesChamado_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoChamado) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0 temp;
-                object[] account = new object[2];
-                account[0] = credencial;
-                account[1] = codigoChamado;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0)(this.EndInvoke("ConsultaDetalhesChamado_V2_15_0", account, this.BeginInvoke("ConsultaDetalhesChamado_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0)(temp));
+                object[] _args = new object[2];
+                _args[0] = credencial;
+                _args[1] = codigoChamado;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaDetalhesChamado_V2_15_0)this.EndInvoke("ConsultaDetalhesChamado_V2_15_0", _args, this.BeginInvoke("ConsultaDetalhesChamado_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 ConsultaQuantidadeBoletins_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0)(this.EndInvoke("ConsultaQuantidadeBoletins_V2_15_0", account, this.BeginInvoke("ConsultaQuantidadeBoletins_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaQuantidadeBoletins_V2_15_0)this.EndInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaQuantidadeBoletins_V2_15_0", _args, null, new object()));
             }
                         
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 ConsultaBoletins_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroBoletins_V2_15_0 filtro, int registroInicial, int registroFinal) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0 temp;
-                object[] account = new object[5];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                account[3] = registroInicial;
-                account[4] = registroFinal;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0)(this.EndInvoke("ConsultaBoletins_V2_15_0", account, this.BeginInvoke("ConsultaBoletins_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0)(temp));
+                object[] _args = new object[5];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                _args[3] = registroInicial;
+                _args[4] = registroFinal;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCConsultaBoletins_V2_15_0)this.EndInvoke("ConsultaBoletins_V2_15_0", _args, this.BeginInvoke("ConsultaBoletins_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 DownloadBoletim_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, int codigoPaciente) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0 temp;
-                object[] account = new object[2];
-                account[0] = credencial;
-                account[1] = codigoPaciente;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0)(this.EndInvoke("DownloadBoletim_V2_15_0", account, this.BeginInvoke("DownloadBoletim_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0)(temp));
+                object[] _args = new object[2];
+                _args[0] = credencial;
+                _args[1] = codigoPaciente;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCDownloadBoletim_V2_15_0)this.EndInvoke("DownloadBoletim_V2_15_0", _args, this.BeginInvoke("DownloadBoletim_V2_15_0", _args, null, new object()));
             }
 
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelTotalAtendimentos_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelTotalAtendimentos_V2_15_0", account, this.BeginInvoke("RelTotalAtendimentos_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelTotalAtendimentos_V2_15_0", _args, this.BeginInvoke("RelTotalAtendimentos_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelDecisoes_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelDecisoes_V2_15_0", account, this.BeginInvoke("RelDecisoes_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelDecisoes_V2_15_0", _args, this.BeginInvoke("RelDecisoes_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoEquipe_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorTipoEquipe_V2_15_0", account, this.BeginInvoke("RelMissoesPorTipoEquipe_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoEquipe_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorEquipe_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorEquipe_V2_15_0", account, this.BeginInvoke("RelMissoesPorEquipe_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorEquipe_V2_15_0", _args, this.BeginInvoke("RelMissoesPorEquipe_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorMotivo_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorMotivo_V2_15_0", account, this.BeginInvoke("RelMissoesPorMotivo_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorMotivo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorMotivo_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorTipoSocorro_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorTipoSocorro_V2_15_0", account, this.BeginInvoke("RelMissoesPorTipoSocorro_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, this.BeginInvoke("RelMissoesPorTipoSocorro_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorSexo_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorSexo_V2_15_0", account, this.BeginInvoke("RelMissoesPorSexo_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorSexo_V2_15_0", _args, this.BeginInvoke("RelMissoesPorSexo_V2_15_0", _args, null, new object()));
             }
             
             public SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 RelMissoesPorGravidade_V2_15_0(SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCCredencial credencial, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCEscopo escopo, SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCFiltroRelatorio_V2_15_0 filtro) {
-                SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0 temp;
-                object[] account = new object[3];
-                account[0] = credencial;
-                account[1] = escopo;
-                account[2] = filtro;
-                temp = (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(this.EndInvoke("RelMissoesPorGravidade_V2_15_0", account, this.BeginInvoke("RelMissoesPorGravidade_V2_15_0", account, null, new object())));
-                return ((SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)(temp));
+                object[] _args = new object[3];
+                _args[0] = credencial;
+                _args[1] = escopo;
+                _args[2] = filtro;
+                return (SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts.DCRelatoriosResposta_V2_15_0)this.EndInvoke("RelMissoesPorGravidade_V2_15_0", _args, this.BeginInvoke("RelMissoesPorGravidade_V2_15_0", _args, null, new object()));
             }
         }
     }
