@@ -311,14 +311,14 @@ namespace SELDEBEXGestaoCore.Servicos
             {
                 V2_15_0.DataContracts.DCCredencial dcCredencial = this.GeraCredencial(credencial);
 
-                V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 detalhesChamado = ServiceConnector.ConsultaDetalhesEquipes_V2_15_0(dcCredencial, codigoEquipe);
+                V2_15_0.DataContracts.DCConsultaDetalhesEquipes_V2_15_0 detalhesEquipe = ServiceConnector.ConsultaDetalhesEquipes_V2_15_0(dcCredencial, codigoEquipe);
 
-                if (detalhesChamado.Erro != null && !string.IsNullOrEmpty(detalhesChamado.Erro.Mensagem))
+                if (detalhesEquipe.Erro != null && !string.IsNullOrEmpty(detalhesEquipe.Erro.Mensagem))
                 {
-                    Exceptions.ExceptionHandler.LancarExcecoesEnumerador(detalhesChamado.Erro);
+                    Exceptions.ExceptionHandler.LancarExcecoesEnumerador(detalhesEquipe.Erro);
                 }
 
-                return new DTO.DetalhesEquipesDTO(detalhesChamado);
+                return new DTO.DetalhesEquipesDTO(detalhesEquipe);
             }
             catch (Exception ex)
             {
@@ -502,8 +502,7 @@ namespace SELDEBEXGestaoCore.Servicos
                 if (downloadBoletim.Resposta == null)
                     throw new Exceptions.ValidationException("Não há boletim disponível para este paciente!");
 
-                DTO.ArquivoBoletimDTO arquivoBoletim = new DTO.ArquivoBoletimDTO(downloadBoletim.Resposta);
-                return arquivoBoletim;
+                return new DTO.ArquivoBoletimDTO(downloadBoletim.Resposta);
             }
             catch (Exception ex)
             {
