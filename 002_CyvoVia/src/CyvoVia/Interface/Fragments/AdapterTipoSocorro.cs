@@ -91,11 +91,11 @@ namespace CyvoVia.Interface.Fragments
                 {
                     case EnumTipoEventoMotivoCH.sexo:
                         filtro = new FiltroRelatorioDTO(filtro) { CodTipoSocorro = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), 2131493000, RelSexoFragment.TAG);
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, RelSexoFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.gravidade:
                         filtro = new FiltroRelatorioDTO(filtro) { CodTipoSocorro = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), 2131493000, RelGravidadeFragment.TAG);
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, RelGravidadeFragment.TAG);
                         break;
                 }
             }

@@ -185,7 +185,7 @@ namespace CyvoVia.Interface.Fragments
                 }
                 catch
                 {
-                    timer.Interval = 60000;
+                    timer.Interval = TIMER_ELAPSED;
                 }
                 timer.Elapsed +=
                     new System.Timers.ElapsedEventHandler((s, e) =>
@@ -550,15 +550,15 @@ namespace CyvoVia.Interface.Fragments
 
         private double DistanciaKm(CoordenadaDTO ponto, CoordenadaDTO ponto2)
         {
-            double degtorad = 3.141592653589793 * ponto2.Latitude / 180.0d;
-            double degtoradLocal = 3.141592653589793 * ponto.Latitude / 180.0d;
+            double degtorad = Math.PI * ponto2.Latitude / 180.0d;
+            double degtoradLocal = Math.PI * ponto.Latitude / 180.0d;
             double theta = ponto2.Longitude - ponto.Longitude;
 
-            double radtheta = 3.141592653589793 * theta / 180.0d;
+            double radtheta = Math.PI * theta / 180.0d;
 
             double dist = Math.Acos(Math.Sin(degtorad) * Math.Sin(degtoradLocal) + Math.Cos(degtorad) * Math.Cos(degtoradLocal) * Math.Cos(radtheta));
 
-            dist = dist * 180.0d / 3.141592653589793;
+            dist = dist * 180.0d / Math.PI;
             dist = dist * 60.0d;
             dist = dist * 1.1515d;
             dist = dist * 1.609344d;

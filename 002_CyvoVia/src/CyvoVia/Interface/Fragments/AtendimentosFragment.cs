@@ -280,7 +280,7 @@ namespace CyvoVia.Interface.Fragments
                 }
                 catch
                 {
-                    timer.Interval = 60000;
+                    timer.Interval = TIMER_ELAPSED;
                 }
                 timer.Elapsed += (s, e) =>
                 {
@@ -457,8 +457,8 @@ namespace CyvoVia.Interface.Fragments
 
             Activity.RunOnUiThread(() =>
             {
-                FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, "Menu");
-                Utils.Ferramentas.EnviaBroadcast(7, msg);
+                FragmentHandlers.ResolveChamadaFragment(Activity, Resource.Id.mainContainer, new MenuFragment(), Resource.String.title_session_main, MenuFragment.TAG);
+                Utils.Ferramentas.EnviaBroadcast((int)Broadcast.Permissoes, msg);
             });
         }
 

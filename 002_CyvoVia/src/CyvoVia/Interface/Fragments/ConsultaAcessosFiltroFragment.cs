@@ -4,6 +4,7 @@ using Android.App;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
+using SELDEBEXGestaoCore.Utils.Enums;
 using CyvoVia.FacadeStub;
 using Utils;
 
@@ -224,7 +225,7 @@ namespace CyvoVia.Interface.Fragments
                
                     StubConsultaAcessos.AtualizaFiltro(new SELDEBEXGestaoCore.DTO.FiltroConsultaAcessosDTO(this.dados.Direitos, servicoS,
                                                                     regiaoS, this.dados.Cidades));
-                    Ferramentas.EnviaBroadcast(6);
+                    Ferramentas.EnviaBroadcast((int)Broadcast.ConsultaAcessos);
 
                     // Carrega o menu principal
                     Utils.Interface.FragmentHandlers.ResolveChamadaFragment(this.Activity, Resource.Id.mainContainer,
