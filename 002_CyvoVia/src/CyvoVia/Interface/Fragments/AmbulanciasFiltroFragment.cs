@@ -78,19 +78,15 @@ namespace CyvoVia.Interface.Fragments
 
         private void PopulaFiltros()
         {
-            var it = 0;
-            
             GeraHeaderGrupo(eTipoFiltroEquipe.SITUACAO_EQUIPE);
             foreach (int value in StubEquipes.Filtro.SituacaoEquipe)
             {
-                it++;
                 GeraCheckBox(eTipoFiltroEquipe.SITUACAO_EQUIPE, value);
             }
             
             GeraHeaderGrupo(eTipoFiltroEquipe.TIPO_EQUIPE);
             foreach (int value in StubEquipes.Filtro.TipoEquipe)
             {
-                it++;
                 GeraCheckBox(eTipoFiltroEquipe.TIPO_EQUIPE, value);
             }
             
@@ -98,7 +94,6 @@ namespace CyvoVia.Interface.Fragments
             GeraHeaderGrupo(eTipoFiltroEquipe.TIPO_CHAMADO);
             foreach (int value in StubEquipes.Filtro.TipoChamado)
             {
-                it++;
                 GeraCheckBox(eTipoFiltroEquipe.TIPO_CHAMADO, value);
             }
         }
@@ -111,7 +106,7 @@ namespace CyvoVia.Interface.Fragments
         private void GeraCheckBox(eTipoFiltroEquipe iGrupo, int codigo)
         {
             /* Dinamically add Filter */
-            var NFiltro = this.Activity.LayoutInflater.Inflate(Resource.Layout.ambulancias_filtro_item, null);;
+            var NFiltro = this.Activity.LayoutInflater.Inflate(Resource.Layout.ambulancias_filtro_item, null);
             var cbFiltro = NFiltro.FindViewById<CheckBox>(Resource.Id.cbFiltro);
             cbFiltro.Text = StubEquipes.FiltrosEquipes[iGrupo].Find(l => l.Codigo == codigo).NomeLongo;
             cbFiltro.Tag = string.Format("{0}#{1}", (int)iGrupo, codigo);
@@ -179,7 +174,7 @@ namespace CyvoVia.Interface.Fragments
             
             foreach(CheckBox cb in lCbFiltros.Where(l => l.Checked))
             {
-                var listInt = ((string)((View)cb).Tag).Split('#').Select(int.Parse).ToArray();
+                var listInt = ((string)cb.Tag).Split('#').Select(int.Parse).ToArray();
                 lRetorno[(eTipoFiltroEquipe)listInt[0]].Add(listInt[1]);
             }
             StubEquipes.FiltroAtivados.SituacaoEquipe = lRetorno[eTipoFiltroEquipe.SITUACAO_EQUIPE].ToArray();

@@ -8,7 +8,6 @@ using Android.Views.InputMethods;
 using Android.Widget;
 using CyvoVia.FacadeStub;
 using CyvoVia.Implementations;
-using CyvoVia.Interface.Activities;
 using Utils;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
@@ -388,7 +387,7 @@ namespace CyvoVia.Interface.Fragments
             }
             else if (timer != null && acelaraTime == false) // chama a primeira vez que o usuário aplica o filtro de nome.
             {
-                timer.Interval = timer.Interval = (parametrizacao.TempoAtualizacaoAmbulancia > 0) ? (parametrizacao.TempoAtualizacaoAmbulancia * 1000) : TIMER_ELAPSED;
+                timer.Interval = (parametrizacao.TempoAtualizacaoAmbulancia > 0) ? (parametrizacao.TempoAtualizacaoAmbulancia * 1000) : TIMER_ELAPSED;
                 timer.Stop();
                 timer.Start();
                 dtVeiculoFiltro = DateTime.Now;
@@ -614,7 +613,7 @@ namespace CyvoVia.Interface.Fragments
             oMarker.SetTitle(infoAtendimento.Nome);
 
             var color = new Color(infoAtendimento.CorR, infoAtendimento.CorG, infoAtendimento.CorB);
-            var bmp = (Bitmap)null;
+            Bitmap bmp = null;
             if (infoAtendimento.CorR == 0 && infoAtendimento.CorG == 0 && infoAtendimento.CorB == 0) // pretro
             {
                 bmp = BitmapFactory.DecodeResource(Resources, Resource.Drawable.icon_ambulancia_preto);
@@ -764,7 +763,7 @@ namespace CyvoVia.Interface.Fragments
         private void CmdFiltro_Click(object sender, EventArgs e)
         {
             var fragment = new AmbulanciasFiltroFragment();
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, fragment,
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, fragment,
                 Resource.String.title_session_ambulancias, "AmbulanciasFiltro");
         }
 

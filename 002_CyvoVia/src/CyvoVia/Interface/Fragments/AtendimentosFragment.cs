@@ -416,9 +416,7 @@ namespace CyvoVia.Interface.Fragments
         private float GetNativeSize(float size)
         {
             var metrics = Android.App.Application.Context.Resources.DisplayMetrics;
-            var sizeInPixel = Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, size, metrics);
-
-            return sizeInPixel;
+            return Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, size, metrics);
 
         }
 

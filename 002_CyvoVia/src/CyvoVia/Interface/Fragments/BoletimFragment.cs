@@ -386,14 +386,7 @@ namespace CyvoVia.Interface.Fragments
         /// </summary>
         private void PreExecute()
         {
-            String mesAno = String.Empty;
-            String chamado = String.Empty;
-            String nomePaciente = String.Empty;
-            mesAno = edtxMesAno.Text;
-            chamado = edtxChamado.Text;
-            nomePaciente = edtxNomePaciente.Text;
-
-            this.filtro = new FiltroBoletinsDTO(mesAno, chamado, nomePaciente);
+            this.filtro = new FiltroBoletinsDTO(edtxMesAno.Text, edtxChamado.Text, edtxNomePaciente.Text);
 
             if (this.primeiroCarregamento)
             {

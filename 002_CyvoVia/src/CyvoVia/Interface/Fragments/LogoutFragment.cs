@@ -49,7 +49,7 @@ namespace CyvoVia.Interface.Fragments
         {
             try
             {
-                MainActivity acOriginal = ((MainActivity)Activity);
+                MainActivity acOriginal = (MainActivity)Activity;
                 Utils.Interface.FragmentHandlers.EsvaziaPilhaDeFragments(Activity);
                 StubCredencial.Logoff();
                 CyvoVia.FacadeStub.StubEquipes.ReinicializaFiltroAtivados();

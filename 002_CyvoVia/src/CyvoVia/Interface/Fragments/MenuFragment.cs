@@ -4,7 +4,6 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using CyvoVia.FacadeStub;
-using CyvoVia.Interface.Activities;
 using System;
 using System.Threading;
 using Android.Support.V4.Content;
@@ -117,7 +116,7 @@ namespace CyvoVia.Interface.Fragments
             txtRegiaoCidade = view.FindViewById<TextView>(Resource.Id.txtCidade);
             LoadScreenControls();
 
-            Animation animation = AnimationUtils.LoadAnimation(((MainActivity)Activity), Resource.Animation.animation_fade_in);
+            Animation animation = AnimationUtils.LoadAnimation(Activity, Resource.Animation.animation_fade_in);
             lnMenu = view.FindViewById<LinearLayout>(Resource.Id.lnMenu);
             lnMenu.StartAnimation(animation);
 
@@ -170,27 +169,27 @@ namespace CyvoVia.Interface.Fragments
 
         void CmdRelatorios_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RelatorioFragment(), Resource.String.title_session_relatorios, RelatorioFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RelatorioFragment(), Resource.String.title_session_relatorios, RelatorioFragment.TAG, null);
         }
 
         private void CmdBoletins_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new BoletimFragment(), Resource.String.title_fragment_boletim, BoletimFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new BoletimFragment(), Resource.String.title_fragment_boletim, BoletimFragment.TAG, null);
         }
 
         void CmdRegulacao_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new RegulacaoFragment(), Resource.String.title_session_regulacao, RegulacaoFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new RegulacaoFragment(), Resource.String.title_session_regulacao, RegulacaoFragment.TAG, null);
         }
 
         void CmdAmbulancias_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AmbulanciasFragment(), Resource.String.title_session_ambulancias, AmbulanciasFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new AmbulanciasFragment(), Resource.String.title_session_ambulancias, AmbulanciasFragment.TAG, null);
         }
 
         void CmdAtendimento_Click(object sender, System.EventArgs e)
         {
-            Utils.Interface.FragmentHandlers.EmpilharFragment((MainActivity)Activity, Resource.Id.mainContainer, new AtendimentosFragment(), Resource.String.title_session_atendimentos, AtendimentosFragment.TAG, null);
+            Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, new AtendimentosFragment(), Resource.String.title_session_atendimentos, AtendimentosFragment.TAG, null);
         }
 
         void CmdLogout_Click(object sender, System.EventArgs e)

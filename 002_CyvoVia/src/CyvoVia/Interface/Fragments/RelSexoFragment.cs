@@ -123,14 +123,14 @@ namespace CyvoVia.Interface.Fragments
                 }
 
                 btRelSexo = new BackgroundTask(Activity, true,
-                        new Action(PreExecute),
-                        new Action<CancellationToken>(RunInBackGround),
-                        new Action(PostExecute),
-                        new Action(OnCancel),
-                        new Action<string>(OnError),
-                        new Action<string>(OnValidationException),
-                        new Action<string>(OnCredencialException),
-                        new Action<string>(OnPermissaoException),
+                        PreExecute,
+                        RunInBackGround,
+                        PostExecute,
+                        OnCancel,
+                        OnError,
+                        OnValidationException,
+                        OnCredencialException,
+                        OnPermissaoException,
                         "", 60000);
 
                 btRelSexo.Execute();
