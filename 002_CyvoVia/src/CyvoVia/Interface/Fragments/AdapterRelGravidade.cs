@@ -105,11 +105,11 @@ namespace CyvoVia.Interface.Fragments
                 {
                     case EnumTipoEventoMotivoCH.sexo:
                         filtro = new FiltroRelatorioDTO(filtro) { Gravidade = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, "RelatorioSexo");
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, RelSexoFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.tipoSocorro:
                         filtro = new FiltroRelatorioDTO(filtro) { Gravidade = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, "RelatorioTipoSocorro");
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, RelTipoSocorroFragment.TAG);
                         break;
                     default:
                         break;

@@ -98,15 +98,15 @@ namespace CyvoVia.Interface.Fragments
                 {
                     case EnumTipoEventoMotivoCH.sexo:
                         filtro = new FiltroRelatorioDTO(filtro) { MotivoChamado = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, "RelatorioSexo");
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelSexoFragment(filtro), Resource.String.title_session_relatorios, RelSexoFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.gravidade:
                         filtro = new FiltroRelatorioDTO(filtro) { MotivoChamado = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, "RelatorioGravidade");
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelGravidadeFragment(filtro), Resource.String.title_session_relatorios, RelGravidadeFragment.TAG);
                         break;
                     case EnumTipoEventoMotivoCH.tipoSocorro:
                         filtro = new FiltroRelatorioDTO(filtro) { MotivoChamado = info.Codigo };
-                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, "RelatorioTipoSocorro");
+                        FragmentHandlers.EmpilharFragment(ma, Resource.Id.mainContainer, new RelTipoSocorroFragment(filtro), Resource.String.title_session_relatorios, RelTipoSocorroFragment.TAG);
                         break;
                     default:
                         break;

@@ -764,7 +764,7 @@ namespace CyvoVia.Interface.Fragments
         {
             var fragment = new AmbulanciasFiltroFragment();
             Utils.Interface.FragmentHandlers.EmpilharFragment(Activity, Resource.Id.mainContainer, fragment,
-                Resource.String.title_session_ambulancias, "AmbulanciasFiltro");
+                Resource.String.title_session_ambulancias, AmbulanciasFiltroFragment.TAG);
         }
 
         public void OnMapReady(GoogleMap googleMap)
