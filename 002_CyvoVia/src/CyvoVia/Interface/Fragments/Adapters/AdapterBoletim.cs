@@ -49,12 +49,12 @@ namespace CyvoVia.Interface.Fragments.Adapters
 
         public override void OnBindViewHolder(RecyclerView.ViewHolder holder, int position)
         {
-            var holder2 = holder as AdapterBoletimViewHolder;
+            var linha = holder as AdapterBoletimViewHolder;
 
-            (holder as AdapterBoletimViewHolder).txtChamado.Text = lPacientes[position].CodigoChamado.ToString();
-            holder2.txtPaciente.Text = lPacientes[position].Nome + "";
+            linha.txtChamado.Text = lPacientes[position].CodigoChamado.ToString();
+            linha.txtPaciente.Text = lPacientes[position].Nome + "";
 
-            holder2.llBoletimPaciente.SetOnClickListener(new ClickListener(lPacientes[position].CodigoPaciente, ma));
+            linha.llBoletimPaciente.SetOnClickListener(new ClickListener(lPacientes[position].CodigoPaciente, ma));
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
