@@ -1,4 +1,4 @@
-// Atendimentos (issue 6): fila de ligações e posições do grupo, pelo telefone substituto contra o serviço substituto.
+// Atendimentos: fila de ligações e posições do grupo, pelo telefone substituto contra o serviço substituto.
 using System;
 using System.IO;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Regulação (issue 7): chamados em aberto e detalhes do chamado, pelo telefone substituto contra o serviço substituto.
+// Regulação: chamados em aberto e detalhes do chamado, pelo telefone substituto contra o serviço substituto.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
