@@ -373,7 +373,7 @@ namespace CyvoVia.Interface.Fragments
             mLayoutManager = new LinearLayoutManager(Activity);
             rcvAtendimento.SetLayoutManager(mLayoutManager);
             rcvAtendimento.HasFixedSize = true;
-            var mDividerItemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            var mDividerItemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvAtendimento.AddItemDecoration(mDividerItemDecoration);
 
             lPosicoes = new List<InfoPosicaoDTO>();

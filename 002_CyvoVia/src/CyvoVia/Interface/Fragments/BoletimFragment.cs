@@ -51,6 +51,13 @@ namespace CyvoVia.Interface.Fragments
             base.OnCreate(savedInstanceState);
         }
 
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btBoletins?.Interrupt();
+            base.OnDestroy();
+        }
+
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             // Infla a view
@@ -110,7 +117,7 @@ namespace CyvoVia.Interface.Fragments
             rcvBoletim.HasFixedSize = true;
 
             // Adiciona a linha de  divisão dos recyclerview
-            DividerItemDecoration dividerItemDecoration = new DividerItemDecoration(Activity, LinearLayoutManager.Horizontal);
+            DividerItemDecoration dividerItemDecoration = new DividerItemDecoration(Activity, LinearLayoutManager.Vertical);
 			rcvBoletim.AddItemDecoration(dividerItemDecoration);
 
             // Instacia o adaptador e o plaga na lista

@@ -44,6 +44,7 @@ namespace CyvoVia.Interface.Fragments
                 btChamados.Interrupt();
             }
             EncerraReceiver();
+            EncerraTimer();
             base.OnDestroy();
         }
 
@@ -232,7 +233,7 @@ namespace CyvoVia.Interface.Fragments
             mLayoutManager = new LinearLayoutManager(Activity);
             rcvRegulacao.SetLayoutManager(mLayoutManager);
             rcvRegulacao.HasFixedSize = true;
-            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRegulacao.AddItemDecoration(itemDecoration);
             lChamados = new List<InfoChamadoDTO>();
             adapter = new AdapterRegulacao(lChamados, Activity, ControlaTimer);

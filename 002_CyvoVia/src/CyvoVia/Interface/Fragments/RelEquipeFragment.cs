@@ -54,6 +54,13 @@ namespace CyvoVia.Interface.Fragments
                 filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
         }
 
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btRelEquipe?.Interrupt();
+            base.OnDestroy();
+        }
+
         public override void OnSaveInstanceState(Bundle outState)
         {
             outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
@@ -79,7 +86,7 @@ namespace CyvoVia.Interface.Fragments
             mLayoutManager = new LinearLayoutManager(Activity);
             rcvRelMETipoEquipe.SetLayoutManager(mLayoutManager);
             rcvRelMETipoEquipe.HasFixedSize = true;
-            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRelMETipoEquipe.AddItemDecoration(itemDecoration);
 
 

@@ -44,6 +44,13 @@ namespace CyvoVia.Interface.Fragments
                 filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
         }
 
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btRelMotivoCH?.Interrupt();
+            base.OnDestroy();
+        }
+
         public override void OnSaveInstanceState(Bundle outState)
         {
             outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
@@ -68,7 +75,7 @@ namespace CyvoVia.Interface.Fragments
             mLayoutManager = new LinearLayoutManager(Activity);
             rcvRelMotivoCH.SetLayoutManager(mLayoutManager);
             rcvRelMotivoCH.HasFixedSize = true;
-            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRelMotivoCH.AddItemDecoration(itemDecoration);
 
 

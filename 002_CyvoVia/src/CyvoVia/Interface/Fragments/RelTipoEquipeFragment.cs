@@ -58,6 +58,13 @@ namespace CyvoVia.Interface.Fragments
                 filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
         }
 
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btRelMETipoEquipe?.Interrupt();
+            base.OnDestroy();
+        }
+
         public override void OnSaveInstanceState(Bundle outState)
         {
             outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
@@ -93,7 +100,7 @@ namespace CyvoVia.Interface.Fragments
             rcvRelMETipoEquipe.HasFixedSize = true; //Tamanho do recyclerView é imutável
 
             //Adiciona o divisor
-            DividerItemDecoration divider = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration divider = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRelMETipoEquipe.AddItemDecoration(divider);
 
             adapter = new AdapterRelTipoEquipe(new List<ItemRelatorioDTO>(), filtro);

@@ -63,6 +63,13 @@ namespace CyvoVia.Interface.Fragments
                 filtro = JsonConvert.DeserializeObject<FiltroRelatorioDTO>(savedInstanceState.GetString("filtro"));
         }
 
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btRelTipoSocorro?.Interrupt();
+            base.OnDestroy();
+        }
+
         public override void OnSaveInstanceState(Bundle outState)
         {
             outState.PutString("filtro", JsonConvert.SerializeObject(filtro));
@@ -100,7 +107,7 @@ namespace CyvoVia.Interface.Fragments
             rcvRelTipoSocorro.HasFixedSize = true; //Tamanho do recyclerView é imutável
 
             //Adiciona o divisor
-            DividerItemDecoration divider = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration divider = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRelTipoSocorro.AddItemDecoration(divider);
 
             adapter = new AdapterTipoSocorro(new List<ItemRelatorioDTO>(), Activity, EnumTipoEventoMotivoCH.tipoSocorro,  filtro);

@@ -37,6 +37,13 @@ namespace CyvoVia.Interface.Fragments
         {
             base.OnCreate(savedInstanceState);
         }
+
+        public override void OnDestroy()
+        {
+            // interrompe a carga, mesmo já concluída: a conclusão na fila da tela não chega à tela destruída
+            btRelDecisao?.Interrupt();
+            base.OnDestroy();
+        }
         ChartView chartView;
         RecyclerView rcvRelDecisao;
         LinearLayoutManager mLayoutManager;
@@ -68,7 +75,7 @@ namespace CyvoVia.Interface.Fragments
             mLayoutManager = new LinearLayoutManager(Activity);
             rcvRelDecisao.SetLayoutManager(mLayoutManager);
             rcvRelDecisao.HasFixedSize = true;
-            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Horizontal);
+            DividerItemDecoration itemDecoration = new DividerItemDecoration(Activity, DividerItemDecoration.Vertical);
             rcvRelDecisao.AddItemDecoration(itemDecoration);
             adapter = new AdapterRelatorioDecisao(new List<ItemRelatorioDTO>());
             rcvRelDecisao.SetAdapter(adapter);
