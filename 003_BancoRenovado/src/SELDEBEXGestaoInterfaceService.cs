@@ -113,7 +113,7 @@ namespace SELDEBEXGestaoInterfaceService
         public ISAPHGestaoServiceWCF GetClient()
         {
             ChannelFactory<ISAPHGestaoServiceWCF> channelFactory = new ChannelFactory<ISAPHGestaoServiceWCF>(GetBinding(), GetEndpoint());
-            return channelFactory.CreateChannel();
+            return CriaCanal(channelFactory);
         }
 
         private ISAPHGestaoServiceWCF GetTransactionService()
@@ -143,6 +143,19 @@ namespace SELDEBEXGestaoInterfaceService
                 canal.Abort();
                 throw;
             }
+        }
+        /// <summary>
+        /// Cria o canal da fábrica; como o chamador recebe só o canal, a fábrica é fechada quando o canal é fechado ou abortado.
+        /// </summary>
+        private static TCanal CriaCanal<TCanal>(ChannelFactory<TCanal> channelFactory)
+        {
+            TCanal canal = channelFactory.CreateChannel();
+            ((ICommunicationObject)canal).Closed += (sender, e) =>
+            {
+                if (channelFactory.State == CommunicationState.Opened)
+                    channelFactory.Close();
+            };
+            return canal;
         }
         internal System.ServiceModel.Channels.Binding GetBinding()
         {
@@ -204,7 +217,7 @@ namespace SELDEBEXGestaoInterfaceService
         public ISAPHGestaoServiceWCF_V2_12_10 GetClient_V2_12_10()
         {
             ChannelFactory<ISAPHGestaoServiceWCF_V2_12_10> channelFactory = new ChannelFactory<ISAPHGestaoServiceWCF_V2_12_10>(GetBinding(), GetEndpoint());
-            return channelFactory.CreateChannel();
+            return CriaCanal(channelFactory);
         }
 
         private ISAPHGestaoServiceWCF_V2_12_10 GetTransactionService_V2_12_10()
@@ -309,7 +322,7 @@ namespace SELDEBEXGestaoInterfaceService
         public ISAPHGestaoServiceWCF_V2_15_0 GetClient_V2_15_0()
         {
             ChannelFactory<ISAPHGestaoServiceWCF_V2_15_0> channelFactory = new ChannelFactory<ISAPHGestaoServiceWCF_V2_15_0>(GetBinding(), GetEndpoint());
-            return channelFactory.CreateChannel();
+            return CriaCanal(channelFactory);
         }
 
         private ISAPHGestaoServiceWCF_V2_15_0 GetTransactionService_V2_15_0()
@@ -570,7 +583,7 @@ namespace SELDEBEXGestaoInterfaceService
         public ISAPHGestaoServiceWCF_V2_18_0 GetClient_V2_18_0()
         {
             ChannelFactory<ISAPHGestaoServiceWCF_V2_18_0> channelFactory = new ChannelFactory<ISAPHGestaoServiceWCF_V2_18_0>(GetBinding(), GetEndpoint());
-            return channelFactory.CreateChannel();
+            return CriaCanal(channelFactory);
         }
 
         private ISAPHGestaoServiceWCF_V2_18_0 GetTransactionService_V2_18_0()
