@@ -97,13 +97,17 @@ namespace SELDEBEXGestaoCore
         {
             get
             {
-                string id = Ler(d => d.IdInstalacao);
-                if (string.IsNullOrEmpty(id))
+                // a leitura e a gravação sob a mesma trava: só o primeiro uso gera o identificador
+                lock (trava)
                 {
-                    id = Guid.NewGuid().ToString("N");
-                    Gravar(d => d.IdInstalacao = id);
+                    string id = Ler(d => d.IdInstalacao);
+                    if (string.IsNullOrEmpty(id))
+                    {
+                        id = Guid.NewGuid().ToString("N");
+                        Gravar(d => d.IdInstalacao = id);
+                    }
+                    return id;
                 }
-                return id;
             }
         }
 
