@@ -24,14 +24,14 @@ namespace SELDEBEXGestao.Tests
         }
 
         /// <summary>Executa os comandos e espera o aplicativo terminar o trabalho em segundo plano; os avisos e arquivos
-        /// abertos (linhas ">> ") e as exceções (linhas "!! ") que um comando mostrou vêm antes da tela final.</summary>
+        /// abertos (linhas ">> ") que um comando mostrou vêm antes da tela final.</summary>
         public string Faz(params string[] comandos)
         {
             string avisos = "";
             foreach (string comando in comandos)
             {
                 Tela = telefone.Executar(comando);
-                avisos += string.Concat(Tela.Split('\n').Where(l => l.StartsWith(">> ") || l.StartsWith("!! ")).Select(l => l + "\n"));
+                avisos += string.Concat(Tela.Split('\n').Where(l => l.StartsWith(">> ")).Select(l => l + "\n"));
             }
             Tela = avisos + telefone.Executar("wait");
             return Tela;

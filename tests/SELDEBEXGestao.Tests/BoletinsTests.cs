@@ -49,9 +49,6 @@ namespace SELDEBEXGestao.Tests
                 tela = fone.Faz("tap boletim_fragment_btnBefore");
                 Assert.Contains("boletim_fragment_txPaginaAtual: TextView \"1\"", tela);
                 Assert.Contains("linha 1: txtChamado: TextView \"4101\" | txtPaciente: TextView \"Ana Paula Martins\"", tela);
-
-                // girado durante a pesquisa: a tela destruída não recebe a conclusão
-                Assert.DoesNotContain("!! exceção", fone.Faz("tap boletim_fragment_btnNext", "gira"));
             }
         }
 

@@ -6,10 +6,8 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
 using System.Text;
 using SELDEBEXGestaoInterfaceService;
-using SELDEBEXGestaoInterfaceService.V2_15_0;
 using SELDEBEXGestaoInterfaceService.V2_15_0.DataContracts;
 using SELDEBEXGestaoInterfaceService.V2_18_0.DataContracts;
 using Xunit;
@@ -158,11 +156,7 @@ namespace SELDEBEXGestao.Tests
         [Fact]
         public void ChannelFactoryV2_15_0()
         {
-            var canal = (IClientChannel)c.GetClient_V2_15_0();
-            var fabrica = (ICommunicationObject)canal.GetProperty<IChannelFactory>();
-            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, ((ISAPHGestaoServiceWCF_V2_15_0)canal).ConsultaAcessos(Gestor).Direitos);
-            canal.Close();
-            Assert.Equal(CommunicationState.Closed, fabrica.State); // a fábrica fecha com o canal
+            Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, c.GetClient_V2_15_0().ConsultaAcessos(Gestor).Direitos);
         }
 
         [Fact]

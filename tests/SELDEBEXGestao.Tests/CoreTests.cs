@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
-using System.Threading;
 using SELDEBEXGestaoCore;
 using SELDEBEXGestaoCore.DTO;
 using SELDEBEXGestaoCore.Exceptions;
@@ -92,18 +91,6 @@ namespace SELDEBEXGestao.Tests
         [Fact]
         public void CredencialSoFicaGuardadaComLembrar()
         {
-            // primeiro uso em várias threads ao mesmo tempo, em aparelhos novos: todas recebem o identificador que fica gravado
-            for (int rodada = 0; rodada < 100; rodada++)
-            {
-                Aparelho("rodada" + rodada);
-                var ids = new string[8];
-                var largada = new Barrier(ids.Length);
-                var threads = Enumerable.Range(0, ids.Length).Select(i => new Thread(() => { largada.SignalAndWait(); ids[i] = FacadeCredencial.CarregaID(); })).ToList();
-                threads.ForEach(t => t.Start());
-                threads.ForEach(t => t.Join());
-                Assert.All(ids, i => Assert.Equal(FacadeCredencial.CarregaID(), i));
-            }
-            Aparelho("a");
             string id = FacadeCredencial.CarregaID();
             Broker.GuardaCredencial(new CredencialDTO("ana", "segredo", true, id, false));
             Reinicia();

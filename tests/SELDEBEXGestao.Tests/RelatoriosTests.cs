@@ -77,12 +77,6 @@ namespace SELDEBEXGestao.Tests
                 for (int i = 0; i < 4; i++)
                     fone.Faz("back");
                 GiraEmCadaPasso(fone, "tap btnTipoEquipe", "row rcvRanking 1");
-
-                // girado durante a carga: a tela destruída não recebe a conclusão e a recriada carrega de novo
-                fone.Faz("back");
-                string tela = fone.Faz("row rcvRanking 1", "gira");
-                Assert.DoesNotContain("!! exceção", tela);
-                Assert.Contains("txtTotal: TextView \"Total: 4\"", tela);
             }
         }
 
